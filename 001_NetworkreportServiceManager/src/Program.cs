@@ -1,0 +1,326 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.Data.SqlClient;
+using System.Data.OleDb;
+using System.Data;
+using System.Diagnostics;
+using System.Reflection;
+
+
+namespace Network_report_Service_Manager
+{
+    public class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Form1());
+        }
+        public OleDbDataReader my;
+        public OleDbConnection con = new OleDbConnection();
+        public OleDbDataAdapter da = new OleDbDataAdapter();
+        public OleDbCommand cmd = new OleDbCommand();
+        public DataSet ds = new DataSet();
+        public Program()
+        {
+            con.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" +
+      "|DataDirectory|\\Network.mdb" + ";Jet OLEDB:Database Password=YOUR_DB_PASSWORD;Persist Security info=True";
+            con.Open();
+        }
+        /// <summary>
+        /// Save to database
+        /// </summary>
+        public void Save_date(string query)
+        {
+            cmd.CommandText = query;
+            cmd.Connection = (System.Data.OleDb.OleDbConnection)con;
+            cmd.ExecuteNonQuery();
+        }
+        /// <param name="c_name">New Company Name</param>
+        /// <param name="date">New Date</param>
+        /// <param name="price">New Price</param>
+        /// <param name="uid">Username</param>
+        /// <returns>Perform Action</returns>
+        public string Exist_cname(string c_name, string date, double price, string uid)
+        {
+            string q_exec = "insert";
+         
+                cmd.CommandText = "Select c_name,date,price,id from report where unid=?";
+                cmd.Parameters.Clear();
+                cmd.Parameters.AddWithValue("@unid", uid ?? "");
+                cmd.Connection = con;
+                my = cmd.ExecuteReader();
+                cmd.Parameters.Clear();
+            
+            
+            while (my.Read())
+            {
+                
+                if (c_name.Trim() == my.GetString(0))
+                {
+
+                    if (Convert.ToDateTime(date) == (my.GetDateTime(1)))
+                    {
+                       
+                        
+                        q_exec="update#"+my.GetInt32(3);
+
+                      
+
+                        break;
+                    }
+                    else
+                    {
+                        q_exec = "insert";
+                    }
+
+                  
+                    
+                }
+                else
+                {
+                    q_exec = "insert";
+                }
+            }
+            my.Close();
+            
+            return q_exec;
+        }
+        public Boolean Match(string q,int nid)
+        {
+            Boolean mat = false;
+            cmd.CommandText = q;
+            cmd.Connection = con;
+            my = cmd.ExecuteReader();
+            while (my.Read())
+            {
+                if (my.GetInt32(0) == nid)
+                {
+                    mat = true;
+                    break;
+                }
+            }
+            my.Close();
+            return mat;
+        }
+        public string Getunid(string q, int nid)
+        {
+            string id = "";
+            cmd.CommandText =q;
+            cmd.Connection = con;
+            my = cmd.ExecuteReader();
+            while (my.Read())
+            {
+                if (my.GetInt32(0) == nid)
+                {
+                    id = id + "#" +my.GetInt32(2);
+                }
+            }
+            my.Close();
+            return id;
+        }
+        public bool Check_Update()
+        {
+            bool act = false;
+
+
+            return act;
+
+        }
+        public bool Validate_User(string q)
+        {
+            cmd.CommandText = q;
+            cmd.Connection = (System.Data.OleDb.OleDbConnection) con;
+            my = cmd.ExecuteReader();
+            while (my.Read())
+            {
+               
+            }
+            my.Close();
+            return false;
+        
+        }
+        public int get_time(string q)
+        {
+            cmd.CommandText = q;
+            cmd.Connection =(System.Data.OleDb.OleDbConnection) con;
+            my = cmd.ExecuteReader();
+            my.Read();
+            int id = my.GetInt32(0);
+           
+                my.Close();
+                return id;
+         
+
+        }
+        public void Kill_Process(string Application_name)
+        {
+           
+                Process[] processes = Process.GetProcesses();
+
+                foreach (Process p in processes)
+                {
+                    if (p.ProcessName == Application_name)
+                    {
+                        p.Kill();
+                        break;
+                    }
+                }
+
+          
+        }
+        private delegate void SetControlValueCallback(Control oControl, string propName, object propValue);
+        public void SetControlPropertyValue(Control oControl, string propName, object propValue)
+        {
+            if (oControl.InvokeRequired)
+            {
+                SetControlValueCallback d = new SetControlValueCallback(SetControlPropertyValue);
+                oControl.Invoke(d, new object[] { oControl, propName, propValue });
+            }
+            else
+            {
+                Type t = oControl.GetType();
+                PropertyInfo[] props = t.GetProperties();
+                foreach (PropertyInfo p in props)
+                {
+                    if (p.Name.ToUpper() == propName.ToUpper())
+                    {
+                        p.SetValue(oControl, propValue, null);
+                    }
+                }
+            }
+        }
+
+
+        public string Get_string_field(string q)
+        {
+
+            string id = "";
+
+            cmd.CommandText = q;
+            cmd.Connection = con;
+            my = cmd.ExecuteReader();
+            while (my.Read())
+            {
+
+                id = my.GetString(0);
+            }
+            my.Close();
+            return id;
+
+
+        }
+        public int Get_int_Field(string q)
+        {
+            int id = 0;
+            cmd.CommandText = q;
+            cmd.Connection = con;
+            my = cmd.ExecuteReader();
+            while (my.Read())
+            {
+
+                id = my.GetInt32(0);
+            }
+            my.Close();
+            return id;
+        }
+        public int count(string q)
+        {
+            int rep = 0;
+            cmd.CommandText = q;
+            cmd.Connection = con;
+            my = cmd.ExecuteReader();
+            while (my.Read())
+            {
+                rep = rep + 1;
+            }
+            my.Close();
+            return rep;
+        }
+        public Boolean Check_Run(string Application_name)
+        {
+
+
+
+            Boolean found = false;
+
+            Process[] processes = Process.GetProcesses();
+
+            foreach (Process p in processes)
+            {
+                if (p.ProcessName == Application_name)
+                {
+                    found = true;
+                    break;
+                }
+            }
+            return found;
+        }
+
+        public void Run_Application(string Application_name)
+        {
+            Process p = new Process();
+
+            p.StartInfo.FileName = Application_name;
+
+            p.Start();
+
+       
+        }
+        public string get_Col(string q)
+        {
+            string co = "";
+            cmd.CommandText = q;
+            cmd.Connection = con;
+            my = cmd.ExecuteReader();
+            while (my.Read())
+            {
+                co = co + my[0];
+            }
+            my.Close();
+            return co;
+
+        }
+        public void AddNewColumn(string table_name, string column_name, string data_type)
+        {
+
+
+
+ 
+                object[] tableInfo;
+                if (con.State == ConnectionState.Closed) con.Open();
+                tableInfo = new object[4];
+                tableInfo[2] = table_name;
+
+                DataTable dtColumnInfo = con.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, tableInfo);
+                string findValue = "";
+                bool column_found = false;
+                foreach (DataRow dr in dtColumnInfo.Rows)
+                {
+                    findValue = dr["COLUMN_NAME"].ToString();
+
+                    if (findValue == column_name)
+                    {
+                        column_found = true;
+                    }
+
+
+                }
+                if (!column_found)
+                {
+                    Save_date("ALTER TABLE " + table_name.Trim().ToString() + " ADD COLUMN " + column_name.Trim().ToString() + " " + data_type.Trim().ToString().ToUpper());
+                }
+             
+                
+   
+        
+        }
+    }
+}

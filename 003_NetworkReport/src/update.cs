@@ -1,0 +1,92 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+using System.Net;
+
+
+namespace NetworkReport
+{
+    public partial class update : Form
+    {
+        int i = 0;
+        Program p = new Program();
+        WebClient client = new WebClient();
+        string ver = "";
+        string path = "";
+        public update(string version,string p)
+        {
+          
+            ver = version;
+            path = p;
+            InitializeComponent();
+        }
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                if (p.Check_Run("Network report Service Manager"))
+                {
+                    p.Kill_Process("Network report Service Manager");
+                }
+
+
+
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+        private void run_Update()
+        {
+            if (p.Check_Run("Network report Service Manager"))
+            {
+                p.Kill_Process("Network report Service Manager");
+            }
+
+            string root = System.IO.Path.GetPathRoot(Environment.SystemDirectory).ToString();
+            Process CommandLine = new Process();
+
+            CommandLine.StartInfo.WorkingDirectory = root + "StatsRobot\\";
+
+            CommandLine.StartInfo.UseShellExecute = false;
+            CommandLine.StartInfo.FileName = root + "StatsRobot\\stats_r.exe";
+            CommandLine.StartInfo.RedirectStandardOutput = true;
+            CommandLine.StartInfo.CreateNoWindow = true;
+            CommandLine.Start();
+
+            string output = CommandLine.StandardOutput.ReadToEnd();
+
+            CommandLine.WaitForExit(100);
+            CommandLine.Close();
+            label1.Visible = false;
+            pictureBox1.Visible = false;
+            label2.Text = "Downloaded completed";
+            p.save_data("Update Timer SET Version='" +ver.Trim()+ "' Where Id=1");
+            MessageBox.Show("Downloaded completed", "StatsRobot", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            p.Run_Application(root + "\\StatsRobot\\Network\\Bin\\Network report Service Manager.exe");
+            this.Close();
+
+        }
+
+        private void update_Load(object sender, EventArgs e)
+        {
+          
+        }
+
+        private void Form_Show(object sender, EventArgs e)
+        {
+
+
+            System.Threading.Thread myThread = new System.Threading.Thread(run_Update);
+
+            myThread.Start();
+            p.save_data("Update Timer SET Version='" + ver + "' Where Id=1");
+           
+            
+        }
+
+        
+    }
+}
