@@ -1,0 +1,47 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+using Manager = Network_report_Service_Manager.Program;
+using Desktop = NetworkReport.Program;
+
+namespace NetworkReport.Tests
+{
+    public class DatabaseTests : DatabaseTest
+    {
+        [Fact]
+        public void SettimeStoresTheNewIntervalAndShowsItReread()
+        {
+            using (var form = new settime())
+            {
+                ((TextBox)Field(form, "TxtInerval")).Text = "15";
+                Call(form, "CmdSettime_Click", form, EventArgs.Empty);
+                Assert.Equal(900000L, Sql("select [interval] from timer where ID=1"));
+                Assert.Equal("15", ((TextBox)Field(form, "TxtInerval")).Text);
+            }
+        }
+
+        [Fact]
+        public void ExistCnameAnswersInsertForANewNameOrDateAndUpdateForAStoredOne()
+        {
+            Sql("insert into report (id, unid, c_name, date, price, clicks) values (7, 3, 'sub_a', '2026-12-12 00:00:00', 1.5, '4')");
+            var p = new Manager();
+            Assert.Equal("update#7", p.Exist_cname("sub_a ", "2026-12-12", 2.0, "3"));
+            Assert.Equal("insert", p.Exist_cname("sub_b", "2026-12-12", 2.0, "3"));
+            Assert.Equal("insert", p.Exist_cname("sub_a", "2026-12-13", 2.0, "3"));
+            Assert.Equal("insert", p.Exist_cname("sub_a", "2026-12-12", 2.0, "4"));
+        }
+
+        [Fact]
+        public void AddNewColumnAddsAMissingColumnOnceAndLeavesAnExistingOne()
+        {
+            new Manager().AddNewColumn("report", "currency", "text");
+            new Manager().AddNewColumn("report", "currency", "text");
+            new Desktop().AddNewColumn("timer", "checked", "integer");
+            new Desktop().AddNewColumn("timer", "checked", "integer");
+            new Desktop().AddNewColumn("timer", "Version", "integer");
+            Assert.Equal(1L, Sql("select count(*) from pragma_table_info('report') where name='currency'"));
+            Assert.Equal(1L, Sql("select count(*) from pragma_table_info('timer') where name='checked'"));
+            Assert.Equal("TEXT", Sql("select type from pragma_table_info('timer') where name='Version'"));
+        }
+    }
+}
