@@ -18,7 +18,7 @@ use LWP::UserAgent;
 use HTTP::Cookies;
 my $commandline ='';
 while (@ARGV) {
-  $commandline = ""$commandline"".."" "".shift(@ARGV);
+  $commandline = ""$commandline""."" "".shift(@ARGV);
 }
 my @commargs;
 @commargs = split /\##/, $commandline;
@@ -689,7 +689,7 @@ use LWP::UserAgent;
 use HTTP::Cookies;
 my $commandline ='';
 while (@ARGV) {
-  $commandline = ""$commandline"".."" "".shift(@ARGV);
+  $commandline = ""$commandline""."" "".shift(@ARGV);
 }
 my @commargs;
 @commargs = split /\##/, $commandline;

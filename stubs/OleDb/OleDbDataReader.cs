@@ -23,6 +23,11 @@ namespace System.Data.OleDb
             get { return inner.GetValue(inner.GetOrdinal(name)); }
         }
 
+        public int FieldCount
+        {
+            get { return inner.FieldCount; }
+        }
+
         public bool Read()
         {
             return inner.Read();

@@ -20,7 +20,8 @@ my ($port, $datafile) = @ARGV;
 die "usage: server.pl PORT DATAFILE\n" unless $port && $datafile;
 my $dir = File::Spec->rel2abs(dirname(__FILE__));
 our $data = do { local $/; open my $f, '<', $datafile or die "$datafile: $!\n"; decode_json(<$f>) };
-our %site;    # host name => sub(\%request) returning (status, body[, content type])
+our %site;    # host name => sub(\%request) returning (status, body[, content type[, extra header lines]])
+our %session; # session cookie value => [network, user], for sites that keep the user in a cookie
 for my $part (sort glob("$dir/site-*.pl")) { do $part or die "$part: $@$!\n" }
 
 # The day rows of one network account: { 'YYYY-MM-DD' => [[name, clicks, amount], ...] }. A key may
@@ -34,6 +35,18 @@ sub rows {
         $days{$day} = $account->{days}{$key};
     }
     return @{ $days{$date} || [] };
+}
+sub login_cookie {
+    my ($net, $user) = @_;
+    my $id = 's' . (keys(%session) + 1) . int(rand(1e6));
+    $session{$id} = [$net, $user];
+    return "Set-Cookie: session=$id; path=/\r\n";
+}
+sub session_user {
+    my ($req, $net) = @_;
+    my ($id) = ($req->{header}{cookie} // '') =~ /session=(\w+)/;
+    my $s = $session{ $id // '' };
+    return $s && $s->[0] eq $net ? $s->[1] : undef;
 }
 sub ymd { my ($y, $m, $d) = @_; return sprintf('%04d-%02d-%02d', $y, $m, $d) }
 
@@ -67,12 +80,12 @@ sub serve {
     %param = (%param, URI->new('?' . $req->{body})->query_form) if $req->{body} ne '';
     $req->{param} = \%param;
     my $handler = $site{ lc $url->host };
-    my ($status, $body, $type) = $handler ? $handler->($req) : (404, "no such site\n");
+    my ($status, $body, $type, $headers) = $handler ? $handler->($req) : (404, "no such site\n");
     $body //= '';
     $type //= 'text/html';
     print "$req->{method} $url -> $status\n";
     print $sock "HTTP/1.1 $status X\r\nContent-Type: $type\r\nContent-Length: " . length($body)
-        . "\r\nConnection: close\r\n\r\n$body";
+        . "\r\n" . ($headers // '') . "Connection: close\r\n\r\n$body";
     alarm 0;
 }
 
