@@ -37,10 +37,10 @@ sub rows {
     return @{ $days{$date} || [] };
 }
 sub login_cookie {
-    my ($net, $user) = @_;
+    my ($net, $user, $domain) = @_;
     my $id = 's' . (keys(%session) + 1) . int(rand(1e6));
     $session{$id} = [$net, $user];
-    return "Set-Cookie: session=$id; path=/\r\n";
+    return "Set-Cookie: session=$id; path=/" . ($domain ? "; domain=$domain" : '') . "\r\n";
 }
 sub session_user {
     my ($req, $net) = @_;

@@ -79,5 +79,43 @@ namespace NetworkReport.Tests
             Assert.Equal("early|" + first + "|5.00|2", Stored(1));
             Assert.Equal(1L, Sql("select comp_creator from user_network where unid=1"));
         }
+
+        [Fact]
+        public void PassStoresNeverBlueAndMsnRowsAndNothingForAWrongPassword()
+        {
+            Account(1, 2, "nb1", "pw1");
+            Account(2, 7, "msn1", "pw1");
+            Account(3, 2, "nb1", "wrong");
+            Account(4, 7, "msn1", "wrong");
+            using (new SiteServer(@"{ ""networks"": {
+                ""neverblue"": { ""nb1"": { ""pass"": ""pw1"", ""days"": { ""-1"": [[""abc"", 30, ""10.00""], [""xyz"", 10, ""2.50""]], ""0"": [[""abc"", 5, ""1.75""]] } } },
+                ""msn"": { ""msn1"": { ""pass"": ""pw1"", ""days"": { ""-1"": [[""Camp C"", 8, ""5.00""]], ""0"": [[""Camp A"", 12, ""12.34""], [""Camp B"", 2, ""1.00""]] } } } } }"))
+                Pass();
+            Assert.Equal(Expected("abc|" + Day(-1) + "|10.00|30", "xyz|" + Day(-1) + "|2.50|10", "abc|" + Day(0) + "|1.75|5"), Stored(1));
+            Assert.Equal(Expected("Camp C|" + Day(-1) + "|5.00|", "Camp A|" + Day(0) + "|12.34|", "Camp B|" + Day(0) + "|1.00|"), Stored(2));
+            Assert.Equal("", Stored(3));
+            Assert.Equal("", Stored(4));
+        }
+
+        [Fact]
+        public void PassStoresAdWordsAdSenseAndYahooRowsAndNothingForAWrongPassword()
+        {
+            Account(1, 4, "aw1", "pw1");
+            Account(2, 5, "as1", "pw1");
+            Account(3, 6, "y1", "pw1");
+            Account(4, 4, "aw1", "wrong");
+            Account(5, 5, "as1", "wrong");
+            Account(6, 6, "y1", "wrong");
+            using (new SiteServer(@"{ ""networks"": {
+                ""adwords"": { ""aw1"": { ""pass"": ""pw1"", ""days"": { ""-1"": [[""Kampagne A"", 22, ""234.51""], [""Kampagne B"", 3, ""0.40""]], ""0"": [[""Kampagne D"", 7, ""2.01""]] } } },
+                ""adsense"": { ""as1"": { ""pass"": ""pw1"", ""days"": { ""-1"": [[""chan1"", 12, ""1.50""], [""chan2"", 3, ""0.25""]] } } },
+                ""yahoo"": { ""y1"": { ""pass"": ""pw1"", ""days"": { ""-1"": [[""Camp 2"", 43, ""24.30""]], ""0"": [[""Camp 1"", 34, ""38.40""]] } } } } }"))
+                Pass();
+            Assert.Equal(Expected("Kampagne A|" + Day(-1) + "|234.51|22", "Kampagne B|" + Day(-1) + "|0.40|3", "Kampagne D|" + Day(0) + "|2.01|7"), Stored(1));
+            // the AdSense script reads clicks only on today's page, so yesterday's rows come without them
+            Assert.Equal(Expected("chan1|" + Day(-1) + "|1.50|", "chan2|" + Day(-1) + "|0.25|"), Stored(2));
+            Assert.Equal(Expected("Camp 2|" + Day(-1) + "|24.30|43", "Camp 1|" + Day(0) + "|38.40|34"), Stored(3));
+            Assert.Equal("", Stored(4) + Stored(5) + Stored(6));
+        }
     }
 }
