@@ -27,6 +27,7 @@ for my $part (sort glob("$dir/site-*.pl")) { do $part or die "$part: $@$!\n" }
 # The day rows of one network account: { 'YYYY-MM-DD' => [[name, clicks, amount], ...] }. A key may
 # also be a day offset from today (0, -1, -2), which keeps a data file usable on any day.
 sub account { my ($net, $user) = @_; return $data->{networks}{$net}{$user // ''} }
+sub password_ok { my ($net, $user, $pass) = @_; my $account = account($net, $user); return $account && $account->{pass} eq ($pass // '') }
 sub rows {
     my ($account, $date) = @_;
     my %days;

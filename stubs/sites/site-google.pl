@@ -3,8 +3,6 @@
 # for, the AdSense overview of today and yesterday with its date page, and the logouts.
 use POSIX qw(strftime);
 our %site;
-my %network = (adwords => 'adwords', adsense => 'adsense');
-
 $site{'www.google.com'} = sub {
     my ($req) = @_;
     my $p = $req->{param};
@@ -14,9 +12,9 @@ $site{'www.google.com'} = sub {
             . '<input type="text" name="Email"><input type="password" name="Passwd"></form></body></html>');
     }
     if ($path eq '/accounts/ServiceLoginBoxAuth') {
-        my $net = $network{ $p->{service} // '' } // '';
-        my $account = account($net, $p->{Email});
-        return (200, '<p>Username and password do not match.</p>') unless $account && $account->{pass} eq ($p->{Passwd} // '');
+        my $net = $p->{service} // '';
+        return (200, '<p>Username and password do not match.</p>')
+            unless password_ok($net, $p->{Email}, $p->{Passwd});
         return (200, qq(<a href="https://www.google.com/accounts/CheckCookie?service=$net">Continue</a>), 'text/html',
             login_cookie($net, $p->{Email}, '.google.com'));
     }

@@ -10,9 +10,8 @@ $site{'adcenter.microsoft.com'} = sub {
         . '<input type="hidden" name="JPGUID" value="g1"><input type="text" name="txtUsername">'
         . '<input type="password" name="txtPassword"></form></body></html>';
     if ($path eq '/Default.aspx' && $req->{method} eq 'POST') {
-        my $account = account('msn', $p->{txtUsername});
         return (200, '<p>The user name or password is not correct.</p>')
-            unless $account && $account->{pass} eq ($p->{txtPassword} // '');
+            unless password_ok('msn', $p->{txtUsername}, $p->{txtPassword});
         return (200, '<p>Signed in.</p>', 'text/html', login_cookie('msn', $p->{txtUsername}));
     }
     return (200, '<p>Signed out.</p>') if ($p->{signout} // '') eq 'true';

@@ -12,9 +12,8 @@ $site{'secure.neverblue.com'} = sub {
     my $path = $req->{url}->path;
     my $statistics = '<a name="statistics" href="/aff/statistics_statisticsReport">Statistics</a>';
     if ($path eq '/aff/login') {
-        my $account = account('neverblue', $p->{login});
         return (200, '<p>The email address or password you entered is invalid.</p>')
-            unless $account && $account->{pass} eq ($p->{password} // '');
+            unless password_ok('neverblue', $p->{login}, $p->{password});
         return (200, "<html><body>$statistics</body></html>", 'text/html', login_cookie('neverblue', $p->{login}));
     }
     my $user = session_user($req, 'neverblue');

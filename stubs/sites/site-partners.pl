@@ -19,9 +19,8 @@ for my $host (keys %network) {
         my $p = $req->{param};
         my $path = $req->{url}->path;
         if ($path eq '/login.html') {
-            my $account = account($net, $p->{DL_AUTH_USERNAME});
             return (200, '<p>The email address or password you entered is invalid.</p>')
-                unless $account && $account->{pass} eq ($p->{DL_AUTH_PASSWORD} // '');
+                unless password_ok($net, $p->{DL_AUTH_USERNAME}, $p->{DL_AUTH_PASSWORD});
             my $link = $net eq 'cpaempire' ? '<a href="partners/overall.html">Overall Stats</a>'
                 : qq(<a href="https://$host/partners/index.html"><img name="menu5_r2_c7" src="x.gif"></a>);
             return (200, "<html><body>$link</body></html>", 'text/html', login_cookie($net, $p->{DL_AUTH_USERNAME}));

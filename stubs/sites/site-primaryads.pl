@@ -11,9 +11,8 @@ $site{'aff.primaryads.com'} = sub {
     my $p = $req->{param};
     my $path = $req->{url}->path;
     if ($path eq '/AffiliateAdmin.asp') {
-        my $account = account('primaryads', $p->{IDNum});
         return (200, '<p>Login failed. Please log in to update your information or check your stats.</p>')
-            unless $account && $account->{pass} eq ($p->{Password} // '');
+            unless password_ok('primaryads', $p->{IDNum}, $p->{Password});
         return (200, qq(<table><tr><td onclick="window.location='http://aff.primaryads.com/subids.asp?u=$p->{IDNum}'">Manage Sub IDs</td></tr></table>));
     }
     if ($path eq '/subids.asp') {

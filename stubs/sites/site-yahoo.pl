@@ -6,8 +6,8 @@ $site{'login31.marketingsolutions.yahoo.com'} = sub {
     my $p = $req->{param};
     my $path = $req->{url}->path;
     if ($path eq '/adui/signin/processSignin.do') {
-        my $account = account('yahoo', $p->{u});
-        return (200, '<p>Invalid ID or password.</p>') unless $account && $account->{pass} eq ($p->{p} // '');
+        return (200, '<p>Invalid ID or password.</p>')
+            unless password_ok('yahoo', $p->{u}, $p->{p});
         return (200, '<html><body><a href="/adui/report/reportHome.do">Reports</a></body></html>', 'text/html',
             login_cookie('yahoo', $p->{u}, '.marketingsolutions.yahoo.com'));
     }

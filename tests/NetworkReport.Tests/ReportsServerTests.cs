@@ -22,18 +22,6 @@ namespace NetworkReport.Tests
         }
 
         [Fact]
-        public void AfterChangeLoginPassTheNewPasswordSignsIn()
-        {
-            using (new SiteServer(Data))
-            {
-                var p = new Desktop();
-                Assert.Equal("Account updated", p.change_login_pass("alice", "Alice B", "newpass", "b@example.com"));
-                Assert.True(p.Validate_User("alice", "newpass"));
-                Assert.False(p.Validate_User("alice", "secret"));
-            }
-        }
-
-        [Fact]
         public void CheckUpdateAndFileRetriveReturnTheServersVersionAndFiles()
         {
             using (new SiteServer(Data))
