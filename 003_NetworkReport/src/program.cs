@@ -58,8 +58,7 @@ namespace NetworkReport
             cmd.CommandText = q;
             cmd.Connection = con;
             my = cmd.ExecuteReader();
-            my.Read();
-            int com_creator = my.GetInt32(0);
+            int com_creator = my.Read() ? my.GetInt32(0) : 0;
             my.Close();
             return com_creator;
         }
@@ -226,7 +225,8 @@ namespace NetworkReport
         
            
             
-            my.Close();
+            if (my != null)
+                my.Close();
             cmd.CommandText = query;
             cmd.Connection = con;
             cmd.ExecuteNonQuery();
@@ -576,7 +576,7 @@ namespace NetworkReport
         public Boolean Validate_User(string User_name,string pass)
         {
             Boolean retval = false;
-            string url = "http://reports.example/desktop_scripts/user_net.php?uname=" + User_name + "&pass=" + pass;
+            string url = "https://reports.example/desktop_scripts/user_net.php?uname=" + Uri.EscapeDataString(User_name) + "&pass=" + Uri.EscapeDataString(pass);
             string result =FetchHTML(url);
             if (result == "Failed")
                 retval = false;
@@ -687,7 +687,7 @@ namespace NetworkReport
         public string change_login_pass(string User_name,string name,string pass,string email)
         {
 
-            string url = "http://reports.example/desktop_scripts/edituser.php?user=" + User_name.Trim() + "&name=" + name.Trim() + "&pass=" + pass.Trim() + "&email=" + email.Trim() + "";
+            string url = "https://reports.example/desktop_scripts/edituser.php?user=" + Uri.EscapeDataString(User_name.Trim()) + "&name=" + Uri.EscapeDataString(name.Trim()) + "&pass=" + Uri.EscapeDataString(pass.Trim()) + "&email=" + Uri.EscapeDataString(email.Trim()) + "";
             string result = FetchHTML(url);
             return result;
             

@@ -43,7 +43,14 @@ namespace NetworkReport
         private void CmdSettime_Click(object sender, EventArgs e)
         {
 
-            int time =Convert.ToInt32(TxtInerval.Text) * 60000;
+            int minutes;
+            if (!int.TryParse(TxtInerval.Text, out minutes) || minutes > int.MaxValue / 60000)
+            {
+                label3.Visible = true;
+                label3.Text = "Enter the interval in whole minutes.";
+                return;
+            }
+            int time = minutes * 60000;
             p.save_data("Update Timer SET [interval]=" + time + " Where ID=1");
             int inerval = p.get_time("Select [interval] from timer")/60000;
             TxtInerval.Text = inerval.ToString();

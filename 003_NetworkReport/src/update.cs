@@ -45,28 +45,35 @@ namespace NetworkReport
                 p.Kill_Process("Network report Service Manager");
             }
 
-            string root = System.IO.Path.GetPathRoot(Environment.SystemDirectory).ToString();
-            Process CommandLine = new Process();
+            try
+            {
+                string root = System.IO.Path.GetPathRoot(Environment.SystemDirectory).ToString();
+                Process CommandLine = new Process();
 
-            CommandLine.StartInfo.WorkingDirectory = root + "StatsRobot\\";
+                CommandLine.StartInfo.WorkingDirectory = root + "StatsRobot\\";
 
-            CommandLine.StartInfo.UseShellExecute = false;
-            CommandLine.StartInfo.FileName = root + "StatsRobot\\stats_r.exe";
-            CommandLine.StartInfo.RedirectStandardOutput = true;
-            CommandLine.StartInfo.CreateNoWindow = true;
-            CommandLine.Start();
+                CommandLine.StartInfo.UseShellExecute = false;
+                CommandLine.StartInfo.FileName = root + "StatsRobot\\stats_r.exe";
+                CommandLine.StartInfo.RedirectStandardOutput = true;
+                CommandLine.StartInfo.CreateNoWindow = true;
+                CommandLine.Start();
 
-            string output = CommandLine.StandardOutput.ReadToEnd();
+                string output = CommandLine.StandardOutput.ReadToEnd();
 
-            CommandLine.WaitForExit(100);
-            CommandLine.Close();
-            label1.Visible = false;
-            pictureBox1.Visible = false;
-            label2.Text = "Downloaded completed";
-            p.save_data("Update Timer SET Version='" +ver.Trim()+ "' Where Id=1");
-            MessageBox.Show("Downloaded completed", "StatsRobot", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            p.Run_Application(root + "\\StatsRobot\\Network\\Bin\\Network report Service Manager.exe");
-            this.Close();
+                CommandLine.WaitForExit(100);
+                CommandLine.Close();
+                p.SetControlPropertyValue(label1, "Visible", false);
+                p.SetControlPropertyValue(pictureBox1, "Visible", false);
+                p.SetControlPropertyValue(label2, "Text", "Downloaded completed");
+                p.save_data("Update Timer SET Version='" +ver.Trim()+ "' Where Id=1");
+                MessageBox.Show("Downloaded completed", "StatsRobot", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                p.Run_Application(root + "\\StatsRobot\\Network\\Bin\\Network report Service Manager.exe");
+                this.Invoke(new MethodInvoker(this.Close));
+            }
+            catch (Exception ex)
+            {
+                p.SetControlPropertyValue(label2, "Text", ex.Message);
+            }
 
         }
 
@@ -82,7 +89,6 @@ namespace NetworkReport
             System.Threading.Thread myThread = new System.Threading.Thread(run_Update);
 
             myThread.Start();
-            p.save_data("Update Timer SET Version='" + ver + "' Where Id=1");
            
             
         }

@@ -17,7 +17,26 @@ namespace NetworkReport.Tests
                 Call(form, "CmdSettime_Click", form, EventArgs.Empty);
                 Assert.Equal(900000L, Sql("select [interval] from timer where ID=1"));
                 Assert.Equal("15", ((TextBox)Field(form, "TxtInerval")).Text);
+                foreach (string bad in new[] { "abc", "40000" })
+                {
+                    ((TextBox)Field(form, "TxtInerval")).Text = bad;
+                    Call(form, "CmdSettime_Click", form, EventArgs.Empty);
+                    Assert.Equal(900000L, Sql("select [interval] from timer where ID=1"));
+                }
             }
+            Sql("delete from timer");
+            using (var form = new settime())
+            {
+                Call(form, "settime_Load", form, EventArgs.Empty);
+                Assert.Equal("0", ((TextBox)Field(form, "TxtInerval")).Text);
+            }
+        }
+
+        [Fact]
+        public void CurrentNetworkListsTheStoredNetworksAsAProgramsFirstQuery()
+        {
+            Sql("insert into user_network values (1, 1, 3, 0, 'ml1', 'pw1', 1)");
+            Assert.Equal("MarketLeverage|ml1|pw1|3", new Desktop().Current_Network("SELECT network.networkname, user_network.n_user, user_network.n_pass, user_network.nid FROM user_network INNER JOIN network ON user_network.nid = network.nid order by user_network.nid"));
         }
 
         [Fact]

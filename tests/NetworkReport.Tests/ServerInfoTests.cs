@@ -104,12 +104,31 @@ namespace NetworkReport.Tests
             {
                 Click(form, "CmdLoadAccount_Click");
                 Assert.Equal("secret", ((TextBox)Field(form, "TxtNewPass")).Text);
-                Type(form, "TxtNewPass", "changed");
+                Type(form, "TxtNewPass", "new&pass");
                 Click(form, "CmdChangeAccount_Click");
                 Assert.Equal("Account updated", ((Label)Field(form, "LblAccount")).Text);
                 var p = new Desktop();
-                Assert.True(p.Validate_User("alice", "changed"));
+                Assert.True(p.Validate_User("alice", "new&pass"));
+                Assert.False(p.Validate_User("alice", "new"));
                 Assert.False(p.Validate_User("alice", "secret"));
+            }
+        }
+
+        [Fact]
+        public void AFailedUpdateSaysWhyAndLeavesTheStoredVersion()
+        {
+            using (var form = new update("2.5", "NetworkReport.exe"))
+            {
+                form.Show();
+                var status = (Label)Field(form, "label2");
+                string before = status.Text;
+                for (int i = 0; i < 200 && status.Text == before; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.NotEqual(before, status.Text);
+                Assert.NotEqual("2.5", Sql("select Version from timer where ID=1"));
             }
         }
 
