@@ -152,8 +152,7 @@ namespace Network_report_Service_Manager
             cmd.CommandText = q;
             cmd.Connection =(System.Data.OleDb.OleDbConnection) con;
             my = cmd.ExecuteReader();
-            my.Read();
-            int id = my.GetInt32(0);
+            int id = my.Read() ? my.GetInt32(0) : 0;
            
                 my.Close();
                 return id;
