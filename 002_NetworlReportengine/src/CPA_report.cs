@@ -292,7 +292,7 @@ namespace NetworlReportengine
                        "				$flag=2;" +
                        "				" +
                        "			}" +
-                       "			if($outStr ne \"\")" +
+                       "			if($outStr=~/\\#\\#$/)" +
                        "			{" +
                        "				$outStr=~s/\\#\\#$//isg;" +
                        "					$outStr.='#____#'.$date_t;" +
@@ -338,7 +338,7 @@ namespace NetworlReportengine
                        "		$$htmlPage=~/<\\/form>/is;" +
                        "		$$htmlPage=$`;" +
                        "		my %formData;" +
-                       "		ParseAvailOptions(\\%formData,$htmlPage);" +
+                       "		ParseAvailOptions(\\%formData,$$htmlPage);" +
                        "		$formData{'DL_AUTH_USERNAME'}=$user;" +
                        "		$formData{'DL_AUTH_PASSWORD'}=$pass;" +
                        "		$formData{'submit.x'}='6';" +
@@ -957,7 +957,7 @@ namespace NetworlReportengine
                        "				$mon=$mon-1;" +
                        "			}" +
                        "			$dysInMonth=daysInMonth($mon,$yr);" +
-                       "			$day=$dysInMonth;" +
+                       "			$day=$dysInMonth+($day-$numDays);" +
                        "		}" +
                        "		else" +
                        "		{" +
@@ -1092,7 +1092,7 @@ namespace NetworlReportengine
                        "	else" +
                        "	{" +
                        "	   print \"$u_name :: $theTime :: Could not get correct response while logout.\n\";" +
-                       "	   goto ENDPROCESS;" +
+                       "	   return;" +
                        "	}" +
                        "}";
             // The text is returned as built, and nothing is substituted into it. Every per-run
@@ -1387,7 +1387,7 @@ namespace NetworlReportengine
                        "				$flag=2;" +
                        "				" +
                        "			}" +
-                       "			if($outStr ne \"\")" +
+                       "			if($outStr=~/\\#\\#$/)" +
                        "			{" +
                        "				$outStr=~s/\\#\\#$//isg;" +
                        "					$outStr.='#____#'.$date_t;" +
@@ -1429,7 +1429,7 @@ namespace NetworlReportengine
                        "		$$htmlPage=~/<\\/form>/is;" +
                        "		$$htmlPage=$`;" +
                        "		my %formData;" +
-                       "		ParseAvailOptions(\\%formData,$htmlPage);" +
+                       "		ParseAvailOptions(\\%formData,$$htmlPage);" +
                        "		$formData{'DL_AUTH_USERNAME'}=$user;" +
                        "		$formData{'DL_AUTH_PASSWORD'}=$pass;" +
                        "		$formData{'submit.x'}='6';" +
@@ -2180,7 +2180,7 @@ namespace NetworlReportengine
                        "	else" +
                        "	{" +
                        "	   print \"$u_name :: $theTime :: Could not get correct response while logout.\n\";" +
-                       "	   goto ENDPROCESS;" +
+                       "	   return;" +
                        "	}" +
                        "}";
 

@@ -71,7 +71,7 @@ if($htmlPage=~/class=""currency"">/is)
     {	
         $htmlPageContent=$';
         my $currSym=$1;
-        $currSym=~s/<.*?>//is;
+        $currSym=~s/<.*?>//isg;
         $currSym=~s/^\s+//is;
         $currSym=~s/\s+$//is;
         if($currSym ne """")

@@ -630,7 +630,7 @@ sub logout
     {
            print ""error while logout
 "";
-           goto ENDPROCESS;
+           return;
     }
     ######### END
 }

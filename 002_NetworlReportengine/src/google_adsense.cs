@@ -95,6 +95,7 @@ if($date_t ne """" and $date_t ne ""0000-00-00"")
 	}
 }
 
+%finalHash=();
 clickTopChannelsYesterday(\$htmlPageBuffer,\%finalHash);
 parseDate();
 if($date_t ne """" and $date_t ne ""0000-00-00"")
@@ -268,9 +269,9 @@ sub clickTopChannelsToday
 				$content_value=~s/\t//g;
 				if($cnt==1)
 				{
+					$compName=$content_value;
 					$compName=~s/^\s+//g;
 					$compName=~s/\s+$//g;
-					$compName=$content_value;
 					$link_date=$link_temp;
 				}
 				elsif($cnt==3)
@@ -285,6 +286,14 @@ sub clickTopChannelsToday
 					if($finalPrice=~s/\$//is)
 					{
 						$currencyFlag=1;
+					}
+					elsif($finalPrice=~s/\xE2\x82\xAC|&euro;//is)
+					{
+						$currencyFlag=2;
+					}
+					elsif($finalPrice=~s/\xC2\xA3|&pound;//is)
+					{
+						$currencyFlag=3;
 					}
 				}
 				$cnt++;
@@ -350,7 +359,7 @@ sub clickTopChannelsYesterday
 			$$resultFile=$';
 			my $bufferFile=$1;
 			my $cnt=1;
-			my ($compName,$finalPrice);
+			my ($compName,$finalPrice,$click);
 			while($bufferFile=~/<td.*?>(.*?)<\/td>/is)
 			{
 				my $content_value=$1;
@@ -362,10 +371,16 @@ sub clickTopChannelsYesterday
 				$content_value=~s/\t//g;
 				if($cnt==1)
 				{
+					$compName=$content_value;
 					$compName=~s/^\s+//g;
 					$compName=~s/\s+$//g;
-					$compName=$content_value;
 					$link_date=$link_temp;
+				}
+				elsif($cnt==3)
+				{
+					$click=$content_value;
+					$click=~s/^\s+//g;
+					$click=~s/\s+$//g;
 				}
 				elsif($cnt==6)
 				{
@@ -373,6 +388,14 @@ sub clickTopChannelsYesterday
 					if($finalPrice=~s/\$//is)
 					{
 						$currencyFlag=1;
+					}
+					elsif($finalPrice=~s/\xE2\x82\xAC|&euro;//is)
+					{
+						$currencyFlag=2;
+					}
+					elsif($finalPrice=~s/\xC2\xA3|&pound;//is)
+					{
+						$currencyFlag=3;
 					}
 				}
 				$cnt++;
@@ -391,6 +414,7 @@ sub clickTopChannelsYesterday
 					$finalHash{$compName}=+$finalPrice;
 				}
 				$finalTotal+=$finalPrice;
+				$subIDStatsInfo1{$compName}=$click;
 			}
 		}
 	}

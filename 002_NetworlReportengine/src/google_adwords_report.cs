@@ -318,6 +318,7 @@ sub parseReport
                 if($status=~/^Aktiv/is)
                 {							
                     my $finalPrice;
+                    $price=~s/\.//g;
                     if($price=~/(\d+),(\d+)/is)
                     {	
                         $finalPrice=$1.'.'.$2;
@@ -460,6 +461,8 @@ sub dateNegate
             {
                 $yr=$yr-1;
                 $mon=12;
+                $day=$day-$numDays;
+                $backDate=$day;
             }
             else
             {
@@ -989,6 +992,7 @@ sub parseReport
                 if($status=~/^Aktiv/is)
                 {							
                     my $finalPrice;
+                    $price=~s/\.//g;
                     if($price=~/(\d+),(\d+)/is)
                     {	
                         $finalPrice=$1.'.'.$2;

@@ -31,7 +31,7 @@ login(\$htmlPage,$user,$pass);my $htmlPage=readFile($resultFname);checkForLogin(
 ""1"" => ""USD"",
 			  ""2"" => ""EUR"",
 			  ""3"" => ""GBP""
-			  );while(dateCompare($endDt,$endDtTemp)>=0){	my($day1,$mon1,$yr1) =split(""\/"",$startDt);	my $daysInMonth=daysInMonth($mon1,$yr1);	$endDtTemp=$daysInMonth.""\/"".$mon1.""\/"".$yr1;	my $endDt1;	if(dateCompare($endDt,$endDtTemp)>=0)	{		$endDt1=$endDtTemp;	}	else	{		$endDt1=$endDt;	}	my $numDays=dateDiff($endDt1,$startDt);	for(my $i=0;$i<=$numDays;$i++)	{		my ($d1,$m1,$y1)=split(""/"",$startDt);		$startDt=int($d1).""/"".int($m1).""/"".$y1;		$d1=""0"".int($d1) if($d1<10);		$m1=""0"".int($m1) if($m1<10);		$date_t=$y1.'-'.$m1.'-'.$d1;		my $totalAmount;		@subIDStatsInfo=();	my %finalHash;		my (@AffiliateInfo,@CreativeInfo,@subIDStatsInfo);		my ($gloabalDiff,$gloabalDiffCreative,$globalPrice1,$globalPrice2);		@AffiliateInfo=();		@CreativeInfo=();		$gloabalDiff="""";$gloabalDiffCreative="""";$globalPrice1="""";$globalPrice2="""";my %finalHash;$totalAmount="""";		clickDisplayStats($url,$site,$htmlPageBuffer,$startDt,\@AffiliateInfo);		parseTotalAndCompare($resultFname,\$globalPrice1);	GetStatsDeployedCreative($url,$site,$htmlPageBuffer,$startDt,\@CreativeInfo);clickGetSubIDStats($url,$site,$htmlPageBuffer,$startDt,\@subIDStatsInfo);
+			  );while(dateCompare($endDt,$endDtTemp)>=0){	my($day1,$mon1,$yr1) =split(""\/"",$startDt);	my $daysInMonth=daysInMonth($mon1,$yr1);	$endDtTemp=$daysInMonth.""\/"".$mon1.""\/"".$yr1;	my $endDt1;	if(dateCompare($endDt,$endDtTemp)>=0)	{		$endDt1=$endDtTemp;	}	else	{		$endDt1=$endDt;	}	my $numDays=dateDiff($endDt1,$startDt);	for(my $i=0;$i<=$numDays;$i++)	{		my ($d1,$m1,$y1)=split(""/"",$startDt);		$startDt=int($d1).""/"".int($m1).""/"".$y1;		$d1=""0"".int($d1) if($d1<10);		$m1=""0"".int($m1) if($m1<10);		$date_t=$y1.'-'.$m1.'-'.$d1;		my $totalAmount;		@subIDStatsInfo=();	my %finalHash;		my (@AffiliateInfo,@CreativeInfo,@subIDStatsInfo);		my ($gloabalDiff,$gloabalDiffCreative,$globalPrice1,$globalPrice2);		@AffiliateInfo=();		@CreativeInfo=();		$gloabalDiff="""";$gloabalDiffCreative="""";$globalPrice1="""";$globalPrice2="""";$flag2=0;my %finalHash;$totalAmount="""";		clickDisplayStats($url,$site,$htmlPageBuffer,$startDt,\@AffiliateInfo);		parseTotalAndCompare($resultFname,\$globalPrice1);	GetStatsDeployedCreative($url,$site,$htmlPageBuffer,$startDt,\@CreativeInfo);clickGetSubIDStats($url,$site,$htmlPageBuffer,$startDt,\@subIDStatsInfo);
 	
 		for(my $i=0;$i<@AffiliateInfo;$i++)
 		{
@@ -125,6 +125,7 @@ login(\$htmlPage,$user,$pass);my $htmlPage=readFile($resultFname);checkForLogin(
 				if(!($globalPrice2=~/^0.00$/is))
 				{
 					$globalPrice2 = $globalPrice2 + $finalHash{$nm};
+					$finalHash{$nm}=$globalPrice2;
 					$flag2=2;
 										
 				}
@@ -173,7 +174,7 @@ login(\$htmlPage,$user,$pass);my $htmlPage=readFile($resultFname);checkForLogin(
 				$flag=2;
 			
 			}
-			if($outStr ne """")
+			if($outStr=~/\#\#$/)
 			{
 				$outStr=~s/\#\#$//isg;
 					$outStr.='#____#'.$date_t;
@@ -564,6 +565,7 @@ sub parseAffiliateInfo
 				}
 			}
 					}
+		close FILE;
 	}
 }
 sub parseCreativeInfo
@@ -627,6 +629,7 @@ sub parseCreativeInfo
 				}
 			}
 					}
+		close FILE;
 	}
 }   
 sub parseSubIDStatsInfo
@@ -690,6 +693,7 @@ sub parseSubIDStatsInfo
 				}
 			}
 					}
+		close FILE;
 	}
 }
 sub ParseAvailOptions
@@ -831,7 +835,7 @@ sub dateNegate
 				$mon=$mon-1;
 			}
 			$dysInMonth=daysInMonth($mon,$yr);
-			$day=$dysInMonth;
+			$day=$dysInMonth+($day-$numDays);
 
 		}
 		else
@@ -973,6 +977,7 @@ sub logout
 	my ($logOutBufferFile,$url)=@_;
 	
 	$url='https://users.marketleverage.com/logout.html';
+	my $response = $agent->get($url);
 	if ($response->is_success)
 	{
 	   $htmlPage=$response->content;
@@ -982,7 +987,7 @@ sub logout
 	{
 	   print ""$u_name :: $theTime :: Could not get correct response while logout.
 "";
-	   goto ENDPROCESS;
+	   return;
 	}
 }
 ");
@@ -1018,7 +1023,7 @@ login(\$htmlPage,$user,$pass);my $htmlPage=readFile($resultFname);checkForLogin(
 ""1"" => ""USD"",
 			  ""2"" => ""EUR"",
 			  ""3"" => ""GBP""
-			  );while(dateCompare($endDt,$endDtTemp)>=0){	my($day1,$mon1,$yr1) =split(""\/"",$startDt);	my $daysInMonth=daysInMonth($mon1,$yr1);	$endDtTemp=$daysInMonth.""\/"".$mon1.""\/"".$yr1;	my $endDt1;	if(dateCompare($endDt,$endDtTemp)>=0)	{		$endDt1=$endDtTemp;	}	else	{		$endDt1=$endDt;	}	my $numDays=dateDiff($endDt1,$startDt);	for(my $i=0;$i<=$numDays;$i++)	{		my ($d1,$m1,$y1)=split(""/"",$startDt);		$startDt=int($d1).""/"".int($m1).""/"".$y1;		$d1=""0"".int($d1) if($d1<10);		$m1=""0"".int($m1) if($m1<10);		$date_t=$y1.'-'.$m1.'-'.$d1;		my $totalAmount;		@subIDStatsInfo=();	my %finalHash;		my (@AffiliateInfo,@CreativeInfo,@subIDStatsInfo);		my ($gloabalDiff,$gloabalDiffCreative,$globalPrice1,$globalPrice2);		@AffiliateInfo=();		@CreativeInfo=();		$gloabalDiff="""";$gloabalDiffCreative="""";$globalPrice1="""";$globalPrice2="""";my %finalHash;$totalAmount="""";		clickDisplayStats($url,$site,$htmlPageBuffer,$startDt,\@AffiliateInfo);		parseTotalAndCompare($resultFname,\$globalPrice1);	GetStatsDeployedCreative($url,$site,$htmlPageBuffer,$startDt,\@CreativeInfo);clickGetSubIDStats($url,$site,$htmlPageBuffer,$startDt,\@subIDStatsInfo);
+			  );while(dateCompare($endDt,$endDtTemp)>=0){	my($day1,$mon1,$yr1) =split(""\/"",$startDt);	my $daysInMonth=daysInMonth($mon1,$yr1);	$endDtTemp=$daysInMonth.""\/"".$mon1.""\/"".$yr1;	my $endDt1;	if(dateCompare($endDt,$endDtTemp)>=0)	{		$endDt1=$endDtTemp;	}	else	{		$endDt1=$endDt;	}	my $numDays=dateDiff($endDt1,$startDt);	for(my $i=0;$i<=$numDays;$i++)	{		my ($d1,$m1,$y1)=split(""/"",$startDt);		$startDt=int($d1).""/"".int($m1).""/"".$y1;		$d1=""0"".int($d1) if($d1<10);		$m1=""0"".int($m1) if($m1<10);		$date_t=$y1.'-'.$m1.'-'.$d1;		my $totalAmount;		@subIDStatsInfo=();	my %finalHash;		my (@AffiliateInfo,@CreativeInfo,@subIDStatsInfo);		my ($gloabalDiff,$gloabalDiffCreative,$globalPrice1,$globalPrice2);		@AffiliateInfo=();		@CreativeInfo=();		$gloabalDiff="""";$gloabalDiffCreative="""";$globalPrice1="""";$globalPrice2="""";$flag2=0;my %finalHash;$totalAmount="""";		clickDisplayStats($url,$site,$htmlPageBuffer,$startDt,\@AffiliateInfo);		parseTotalAndCompare($resultFname,\$globalPrice1);	GetStatsDeployedCreative($url,$site,$htmlPageBuffer,$startDt,\@CreativeInfo);clickGetSubIDStats($url,$site,$htmlPageBuffer,$startDt,\@subIDStatsInfo);
 	
 		for(my $i=0;$i<@AffiliateInfo;$i++)
 		{
@@ -1112,6 +1117,7 @@ login(\$htmlPage,$user,$pass);my $htmlPage=readFile($resultFname);checkForLogin(
 				if(!($globalPrice2=~/^0.00$/is))
 				{
 					$globalPrice2 = $globalPrice2 + $finalHash{$nm};
+					$finalHash{$nm}=$globalPrice2;
 					$flag2=2;
 										
 				}
@@ -1160,7 +1166,7 @@ login(\$htmlPage,$user,$pass);my $htmlPage=readFile($resultFname);checkForLogin(
 				$flag=2;
 			
 			}
-			if($outStr ne """")
+			if($outStr=~/\#\#$/)
 			{
 				$outStr=~s/\#\#$//isg;
 					$outStr.='#____#'.$date_t;
@@ -1183,7 +1189,7 @@ sub login
 {
 	my ($htmlPage,$user,$pass)=@_;
 	if($$htmlPage=~/<form.*?action\W+(.*?)[""']/is)
-	{		my $url=$1;		$$htmlPage=$';		$$htmlPage=~/<\/form>/is;		$$htmlPage=$`;		my %formData;		ParseAvailOptions(\%formData,$htmlPage);
+	{		my $url=$1;		$$htmlPage=$';		$$htmlPage=~/<\/form>/is;		$$htmlPage=$`;		my %formData;		ParseAvailOptions(\%formData,$$htmlPage);
 		$formData{'DL_AUTH_USERNAME'}=$user;
 		$formData{'DL_AUTH_PASSWORD'}=$pass;
 		$formData{'submit'}='LOGIN';
@@ -1551,6 +1557,7 @@ sub parseAffiliateInfo
 				}
 			}
 					}
+		close FILE;
 	}
 }
 sub parseCreativeInfo
@@ -1613,6 +1620,7 @@ sub parseCreativeInfo
 				}
 			}
 					}
+		close FILE;
 	}
 }   
 sub parseSubIDStatsInfo
@@ -1676,6 +1684,7 @@ sub parseSubIDStatsInfo
 				}
 			}
 					}
+		close FILE;
 	}
 }
 sub ParseAvailOptions{    
@@ -1957,6 +1966,7 @@ sub logout
 	my ($logOutBufferFile,$url)=@_;
 	
 	$url='https://users.marketleverage.com/logout.html';
+	my $response = $agent->get($url);
 	if ($response->is_success)
 	{
 	   $htmlPage=$response->content;
@@ -1966,7 +1976,7 @@ sub logout
 	{
 	   print ""$u_name :: $theTime :: Could not get correct response while logout.
 "";
-	   goto ENDPROCESS;
+	   return;
 	}
 }
 ";

@@ -178,7 +178,7 @@ while(dateCompare($endDt,$endDtTemp)>=0)
 		@AffiliateInfo=();
 		@CreativeInfo=();
 		
-		$gloabalDiff=""""; $gloabalDiffCreative=""""; $globalPrice1=""""; $globalPrice2=""""; 
+		$gloabalDiff=""""; $gloabalDiffCreative=""""; $globalPrice1=""""; $globalPrice2=""""; $flag2=0;
 		my %finalHash;
 		$totalAmount="""";
 		
@@ -209,7 +209,7 @@ while(dateCompare($endDt,$endDtTemp)>=0)
 		$val2=sprintf(""%.2f"",$val2);
 		if(exists($finalHash{$val1}))
 		{
-				$finalHash{$val1}=$val2;
+				$finalHash{$val1}=$finalHash{$val1}+$val2;
 			$finalHash{$val1}=sprintf(""%.2f"",$finalHash{$val1});
 		}
 		else
@@ -265,6 +265,7 @@ while(dateCompare($endDt,$endDtTemp)>=0)
 					if(!($globalPrice2=~/^0.00$/is))
 					{
 						$globalPrice2 = $globalPrice2 + $finalHash{$nm};
+						$finalHash{$nm}=$globalPrice2;
 						$flag2=2;
 						
 					
@@ -329,7 +330,7 @@ while(dateCompare($endDt,$endDtTemp)>=0)
 					
 			
 		}
-		if($outStr ne """")
+		if($outStr=~/\#\#$/)
 		{
 		$outStr=~s/\#\#$//isg;
 		$outStr.='#____#'.$date_t;
@@ -928,7 +929,7 @@ sub dateNegate {
 				$mon=$mon-1;
 			}
 			$dysInMonth=daysInMonth($mon,$yr);
-			$day=$dysInMonth;
+			$day=$dysInMonth+($day-$numDays);
 		}
 		else
 		{
@@ -1083,7 +1084,7 @@ sub logout
 	my ($logOutBufferFile,$url)=@_;
 	
 	$url='https://secure.neverblue.com/aff/logout';
-	
+	my $response = $agent->get($url);
 	if ($response->is_success)
 	{
 	   $htmlPage=$response->content;
@@ -1092,7 +1093,7 @@ sub logout
 	else
 	{
 	   print ""$u_name :: $theTime :: Could not get correct response while logout.\n"";
-	   goto ENDPROCESS;
+	   return;
 	}
 
 
@@ -1281,7 +1282,7 @@ while(dateCompare($endDt,$endDtTemp)>=0)
 		@AffiliateInfo=();
 		@CreativeInfo=();
 		
-		$gloabalDiff=""""; $gloabalDiffCreative=""""; $globalPrice1=""""; $globalPrice2=""""; 
+		$gloabalDiff=""""; $gloabalDiffCreative=""""; $globalPrice1=""""; $globalPrice2=""""; $flag2=0;
 		my %finalHash;
 		$totalAmount="""";
 		
@@ -1312,7 +1313,7 @@ while(dateCompare($endDt,$endDtTemp)>=0)
 		$val2=sprintf(""%.2f"",$val2);
 		if(exists($finalHash{$val1}))
 		{
-				$finalHash{$val1}=$val2;
+				$finalHash{$val1}=$finalHash{$val1}+$val2;
 			$finalHash{$val1}=sprintf(""%.2f"",$finalHash{$val1});
 		}
 		else
@@ -1368,6 +1369,7 @@ while(dateCompare($endDt,$endDtTemp)>=0)
 					if(!($globalPrice2=~/^0.00$/is))
 					{
 						$globalPrice2 = $globalPrice2 + $finalHash{$nm};
+						$finalHash{$nm}=$globalPrice2;
 						$flag2=2;
 
 						
@@ -1437,7 +1439,7 @@ while(dateCompare($endDt,$endDtTemp)>=0)
 					
 			
 		}
-		if($outStr ne """")
+		if($outStr=~/\#\#$/)
 		{
 		$outStr=~s/\#\#$//isg;
 		$outStr.='#____#'.$date_t;
@@ -2183,7 +2185,7 @@ sub logout
 	my ($logOutBufferFile,$url)=@_;
 	
 	$url='https://secure.neverblue.com/aff/logout';
-	
+	my $response = $agent->get($url);
 	if ($response->is_success)
 	{
 	   $htmlPage=$response->content;
@@ -2192,7 +2194,7 @@ sub logout
 	else
 	{
 	   print ""$u_name :: $theTime :: Could not get correct response while logout.\n"";
-	   goto ENDPROCESS;
+	   return;
 	}
 
 

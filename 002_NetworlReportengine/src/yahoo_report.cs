@@ -310,7 +310,7 @@ sub generateReport
         $formData{'ajax_error_bundle'}='report.error';
         $formData{'ajax_event'}='goButtonEvent';
         $formData{'booksClosed'}='true';
-        $formData{'columnSelections'}='cost&columnSelections=numClick&columnSelections=costPerClick&columnSelections=numImpr&columnSelections=clickThruRate&columnSelections=cmpgnName';
+        $formData{'columnSelections'}=['cost','numClick','costPerClick','numImpr','clickThruRate','cmpgnName'];
         $formData{'endDate_activityDate_DataType'}='DATE_RANGE';
         $formData{'endDate_activityDate_DbProperty'}='activityDate';
         $formData{'endDate_activityDate_Input'}=$date;
@@ -377,7 +377,7 @@ sub parseData
         if($resultFile=~/\W+data\W+/is)
         {
             $resultFile=$';
-            if($resultFile=~/cmpgnName\W+linkable\W+true\W+/is)
+            while($resultFile=~/cmpgnName\W+linkable\W+true\W+/is)
             {
                 $resultFile=$';
                 if ($resultFile=~/rawValue\W+(.*?)[""']/is) 
@@ -386,35 +386,35 @@ sub parseData
                     $campaignName=~s/^\s+//ig;
                     $campaignName=~s/\s+$//ig;
                 }
-            }
-            if($resultFile=~/numClick\W+linkable\W+false\W+/is)
-            {
-                $resultFile=$';
-                if ($resultFile=~/rawValue\W+(.*?)[""']/is) 
-                {				
-                    $click=$1;
-                    $click=~s/^\s+//ig;
-                    $click=~s/\s+$//ig;
+                if($resultFile=~/numClick\W+linkable\W+false\W+/is)
+                {
+                    $resultFile=$';
+                    if ($resultFile=~/rawValue\W+(.*?)[""']/is) 
+                    {				
+                        $click=$1;
+                        $click=~s/^\s+//ig;
+                        $click=~s/\s+$//ig;
+                    }
                 }
-            }
-            if($resultFile=~/cost\W+linkable\W+false\W+/is)
-            {
-                $resultFile=$';
-                if ($resultFile=~/rawValue\W+(.*?)[""']/is) 
-                {				
-                    $cost=$1;
-                    $cost=~s/^\s+//ig;
-                    $cost=~s/\s+$//ig;
+                if($resultFile=~/cost\W+linkable\W+false\W+/is)
+                {
+                    $resultFile=$';
+                    if ($resultFile=~/rawValue\W+(.*?)[""']/is) 
+                    {				
+                        $cost=$1;
+                        $cost=~s/^\s+//ig;
+                        $cost=~s/\s+$//ig;
+                    }
                 }
+                if($campaignName ne """")
+                {
+                   if($cost ne ""0.00"" and $cost ne ""0.0"" )
+                    {				
+                    $subIDStatsInfo[$index_main++]=$campaignName.'##'.$cost;
+                    $subIDStatsInfo1{$campaignName}=$click;
+                    }
             }
         }
-        if($campaignName ne """")
-        {
-           if($cost ne ""0.00"" and $cost ne ""0.0"" )
-            {				
-            $subIDStatsInfo[$index_main++]=$campaignName.'##'.$cost;
-            $subIDStatsInfo1{$campaignName}=$click;
-            }
         }
     }
     else
@@ -531,7 +531,7 @@ sub dateNegate
                 $mon=$mon-1;
             }
             $dysInMonth=daysInMonth($mon,$yr);
-            $day=$dysInMonth;
+            $day=$dysInMonth+($day-$numDays);
         }
         else
         {
@@ -701,7 +701,7 @@ sub logout
         {
            print ""$u_name :: $theTime :: Could not get correct response while logout.
 "";
-           goto ENDPROCESS;
+           return;
         }
         ######### END
     }
@@ -1021,7 +1021,7 @@ sub generateReport
         $formData{'ajax_error_bundle'}='report.error';
         $formData{'ajax_event'}='goButtonEvent';
         $formData{'booksClosed'}='true';
-        $formData{'columnSelections'}='cost&columnSelections=numClick&columnSelections=costPerClick&columnSelections=numImpr&columnSelections=clickThruRate&columnSelections=cmpgnName';
+        $formData{'columnSelections'}=['cost','numClick','costPerClick','numImpr','clickThruRate','cmpgnName'];
         $formData{'endDate_activityDate_DataType'}='DATE_RANGE';
         $formData{'endDate_activityDate_DbProperty'}='activityDate';
         $formData{'endDate_activityDate_Input'}=$date;
@@ -1088,7 +1088,7 @@ sub parseData
         if($resultFile=~/\W+data\W+/is)
         {
             $resultFile=$';
-            if($resultFile=~/cmpgnName\W+linkable\W+true\W+/is)
+            while($resultFile=~/cmpgnName\W+linkable\W+true\W+/is)
             {
                 $resultFile=$';
                 if ($resultFile=~/rawValue\W+(.*?)[""']/is) 
@@ -1097,35 +1097,35 @@ sub parseData
                     $campaignName=~s/^\s+//ig;
                     $campaignName=~s/\s+$//ig;
                 }
-            }
-            if($resultFile=~/numClick\W+linkable\W+false\W+/is)
-            {
-                $resultFile=$';
-                if ($resultFile=~/rawValue\W+(.*?)[""']/is) 
-                {				
-                    $click=$1;
-                    $click=~s/^\s+//ig;
-                    $click=~s/\s+$//ig;
+                if($resultFile=~/numClick\W+linkable\W+false\W+/is)
+                {
+                    $resultFile=$';
+                    if ($resultFile=~/rawValue\W+(.*?)[""']/is) 
+                    {				
+                        $click=$1;
+                        $click=~s/^\s+//ig;
+                        $click=~s/\s+$//ig;
+                    }
                 }
-            }
-            if($resultFile=~/cost\W+linkable\W+false\W+/is)
-            {
-                $resultFile=$';
-                if ($resultFile=~/rawValue\W+(.*?)[""']/is) 
-                {				
-                    $cost=$1;
-                    $cost=~s/^\s+//ig;
-                    $cost=~s/\s+$//ig;
+                if($resultFile=~/cost\W+linkable\W+false\W+/is)
+                {
+                    $resultFile=$';
+                    if ($resultFile=~/rawValue\W+(.*?)[""']/is) 
+                    {				
+                        $cost=$1;
+                        $cost=~s/^\s+//ig;
+                        $cost=~s/\s+$//ig;
+                    }
                 }
+                if($campaignName ne """")
+                {
+                   if($cost ne ""0.00"" and $cost ne ""0.0"" )
+                    {				
+                    $subIDStatsInfo[$index_main++]=$campaignName.'##'.$cost;	
+                    $subIDStatsInfo1{$campaignName}=$click;
+                    }
             }
         }
-        if($campaignName ne """")
-        {
-           if($cost ne ""0.00"" and $cost ne ""0.0"" )
-            {				
-            $subIDStatsInfo[$index_main++]=$campaignName.'##'.$cost;	
-            $subIDStatsInfo1{$campaignName}=$click;
-            }
         }
     }
     else
@@ -1448,7 +1448,7 @@ sub logout
         }
         else
         {
-           goto ENDPROCESS;
+           return;
         }
         ######### END
     }

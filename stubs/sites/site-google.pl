@@ -52,7 +52,7 @@ $site{'adwords.google.com'} = sub {
     return (200, '<p>Please sign in.</p>') unless defined $user;
     my @day = defined $p->{'timeperiod.begin.year'} ? @$p{map { "timeperiod.begin.$_" } qw(year month day)} : (localtime)[5, 4, 3];
     @day = ($day[0] + 1900, $day[1] + 1, $day[2]) unless defined $p->{'timeperiod.begin.year'};
-    my $rows = join '', map { (my $cost = $_->[2]) =~ s/\./,/;
+    my $rows = join '', map { (my $cost = $_->[2]) =~ s/\./,/; 1 while $cost =~ s/^(\d+)(\d{3})/$1.$2/;
         qq(<tr><td><input type="checkbox" name="campaignid" value="1"></td><td class='left'>$_->[0]</td><td>Aktiv</td>)
         . "<td>0</td><td>$_->[1]</td><td>0</td><td>0</td><td>0</td><td>$cost</td></tr>\n" } rows(account('adwords', $user), ymd(@day));
     return (200, sprintf('<form action="CampaignSummary" id="daterangform"><input type="text" name="timeperiod.begin.dateField" value="%02d.%02d.%04d"></form>', @day[2, 1, 0])

@@ -16,6 +16,7 @@ $site{'secure.neverblue.com'} = sub {
             unless password_ok('neverblue', $p->{login}, $p->{password});
         return (200, "<html><body>$statistics</body></html>", 'text/html', login_cookie('neverblue', $p->{login}));
     }
+    return (200, '<p>Logged out.</p>') if $path eq '/aff/logout';
     my $user = session_user($req, 'neverblue');
     return (200, '<p>Please log in.</p>') unless defined $user;
     if ($path eq '/aff/statistics_statisticsReport') {

@@ -1,6 +1,7 @@
 # CPA Empire (www.cpaempire.com, login.tracking101.com) and MarketLeverage (marketleverage.com,
 # users.marketleverage.com): the same affiliate platform. Home page with the login form, the login answer
-# (a session cookie), the stats pages and the affiliate, creative and sub-id CSVs of the day asked for.
+# (a session cookie; the form's hidden field must come back with it), the stats pages and the affiliate,
+# creative and sub-id CSVs of the day asked for.
 our %site;
 my %home = ('www.cpaempire.com' => 'login.tracking101.com', 'marketleverage.com' => 'users.marketleverage.com');
 my %network = ('login.tracking101.com' => 'cpaempire', 'users.marketleverage.com' => 'marketleverage');
@@ -8,7 +9,7 @@ my %network = ('login.tracking101.com' => 'cpaempire', 'users.marketleverage.com
 for my $host (keys %home) {
     $site{$host} = sub {
         return (200, qq(<html><body><form name="login" method="post" action="https://$home{$host}/login.html">)
-            . '<input type="text" name="DL_AUTH_USERNAME" value=""><input type="password" name="DL_AUTH_PASSWORD" value="">'
+            . '<input type="hidden" name="DL_FORM" value="home"><input type="text" name="DL_AUTH_USERNAME" value=""><input type="password" name="DL_AUTH_PASSWORD" value="">'
             . '<input type="submit" value="LOGIN"></form></body></html>');
     };
 }
@@ -20,7 +21,7 @@ for my $host (keys %network) {
         my $path = $req->{url}->path;
         if ($path eq '/login.html') {
             return (200, '<p>The email address or password you entered is invalid.</p>')
-                unless password_ok($net, $p->{DL_AUTH_USERNAME}, $p->{DL_AUTH_PASSWORD});
+                unless ($p->{DL_FORM} // '') eq 'home' && password_ok($net, $p->{DL_AUTH_USERNAME}, $p->{DL_AUTH_PASSWORD});
             my $link = $net eq 'cpaempire' ? '<a href="partners/overall.html">Overall Stats</a>'
                 : qq(<a href="https://$host/partners/index.html"><img name="menu5_r2_c7" src="x.gif"></a>);
             return (200, "<html><body>$link</body></html>", 'text/html', login_cookie($net, $p->{DL_AUTH_USERNAME}));

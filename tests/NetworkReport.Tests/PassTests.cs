@@ -1,5 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using Network_report_Service_Manager;
 using Xunit;
 
@@ -72,11 +76,15 @@ namespace NetworkReport.Tests
         public void AFirstPassTakesTheMonthToDateScriptAndLaterPassesTodays()
         {
             Account(1, 8, "pa1", "pw1", 0);
+            Account(2, 1, "cpa1", "pw1", 0);
+            Account(3, 3, "ml1", "pw1", 0);
             string first = DateTime.Today.ToString("yyyy-MM-01");
-            using (new SiteServer(@"{ ""networks"": { ""primaryads"": { ""pa1"": { ""pass"": ""pw1"", ""days"": {
-                """ + first + @""": [[""early"", 2, ""5.00""]], ""-40"": [[""before"", 1, ""1.00""]] } } } } }"))
+            string days = @""": { ""pass"": ""pw1"", ""days"": { """ + first + @""": [[""early"", 2, ""5.00""]], ""-40"": [[""before"", 1, ""1.00""]] } } }";
+            using (new SiteServer(@"{ ""networks"": { ""primaryads"": { ""pa1" + days + @", ""cpaempire"": { ""cpa1" + days + @", ""marketleverage"": { ""ml1" + days + " } }"))
                 Pass();
             Assert.Equal("early|" + first + "|5.00|2", Stored(1));
+            Assert.Equal("early|" + first + "|5.00|2", Stored(2));
+            Assert.Equal("early|" + first + "|5.00|2", Stored(3));
             Assert.Equal(1L, Sql("select comp_creator from user_network where unid=1"));
         }
 
@@ -88,7 +96,7 @@ namespace NetworkReport.Tests
             Account(3, 2, "nb1", "wrong");
             Account(4, 7, "msn1", "wrong");
             using (new SiteServer(@"{ ""networks"": {
-                ""neverblue"": { ""nb1"": { ""pass"": ""pw1"", ""days"": { ""-1"": [[""abc"", 30, ""10.00""], [""xyz"", 10, ""2.50""]], ""0"": [[""abc"", 5, ""1.75""]] } } },
+                ""neverblue"": { ""nb1"": { ""pass"": ""pw1"", ""days"": { ""-1"": [[""abc"", 30, ""10.00""], [""xyz"", 10, ""2.50""]], ""0"": [[""abc"", 5, ""1.50""], [""abc"", 5, ""0.25""]] } } },
                 ""msn"": { ""msn1"": { ""pass"": ""pw1"", ""days"": { ""-1"": [[""Camp C"", 8, ""5.00""]], ""0"": [[""Camp A"", 12, ""12.34""], [""Camp B"", 2, ""1.00""]] } } } } }"))
                 Pass();
             Assert.Equal(Expected("abc|" + Day(-1) + "|10.00|30", "xyz|" + Day(-1) + "|2.50|10", "abc|" + Day(0) + "|1.75|5"), Stored(1));
@@ -107,15 +115,35 @@ namespace NetworkReport.Tests
             Account(5, 5, "as1", "wrong");
             Account(6, 6, "y1", "wrong");
             using (new SiteServer(@"{ ""networks"": {
-                ""adwords"": { ""aw1"": { ""pass"": ""pw1"", ""days"": { ""-1"": [[""Kampagne A"", 22, ""234.51""], [""Kampagne B"", 3, ""0.40""]], ""0"": [[""Kampagne D"", 7, ""2.01""]] } } },
-                ""adsense"": { ""as1"": { ""pass"": ""pw1"", ""days"": { ""-1"": [[""chan1"", 12, ""1.50""], [""chan2"", 3, ""0.25""]] } } },
-                ""yahoo"": { ""y1"": { ""pass"": ""pw1"", ""days"": { ""-1"": [[""Camp 2"", 43, ""24.30""]], ""0"": [[""Camp 1"", 34, ""38.40""]] } } } } }"))
+                ""adwords"": { ""aw1"": { ""pass"": ""pw1"", ""days"": { ""-1"": [[""Kampagne A"", 22, ""1234.51""], [""Kampagne B"", 3, ""0.40""]], ""0"": [[""Kampagne D"", 7, ""2.01""]] } } },
+                ""adsense"": { ""as1"": { ""pass"": ""pw1"", ""days"": { ""0"": [[""chan1"", 5, ""1.00""]], ""-1"": [[""chan1"", 12, ""1.50""], [""chan2"", 3, ""0.25""]] } } },
+                ""yahoo"": { ""y1"": { ""pass"": ""pw1"", ""days"": { ""-1"": [[""Camp 2"", 43, ""24.30""]], ""0"": [[""Camp 1"", 34, ""38.40""], [""Camp 3"", 6, ""2.00""]] } } } } }"))
                 Pass();
-            Assert.Equal(Expected("Kampagne A|" + Day(-1) + "|234.51|22", "Kampagne B|" + Day(-1) + "|0.40|3", "Kampagne D|" + Day(0) + "|2.01|7"), Stored(1));
-            // the AdSense script reads clicks only on today's page, so yesterday's rows come without them
-            Assert.Equal(Expected("chan1|" + Day(-1) + "|1.50|", "chan2|" + Day(-1) + "|0.25|"), Stored(2));
-            Assert.Equal(Expected("Camp 2|" + Day(-1) + "|24.30|43", "Camp 1|" + Day(0) + "|38.40|34"), Stored(3));
+            Assert.Equal(Expected("Kampagne A|" + Day(-1) + "|1234.51|22", "Kampagne B|" + Day(-1) + "|0.40|3", "Kampagne D|" + Day(0) + "|2.01|7"), Stored(1));
+            Assert.Equal(Expected("chan1|" + Day(0) + "|1.00|5", "chan1|" + Day(-1) + "|1.50|12", "chan2|" + Day(-1) + "|0.25|3"), Stored(2));
+            Assert.Equal(Expected("Camp 2|" + Day(-1) + "|24.30|43", "Camp 1|" + Day(0) + "|38.40|34", "Camp 3|" + Day(0) + "|2.00|6"), Stored(3));
             Assert.Equal("", Stored(4) + Stored(5) + Stored(6));
+        }
+
+        [Fact]
+        public void APassEndsAndStoresNothingWhenTheSitesCannotBeReached()
+        {
+            Account(1, 7, "msn1", "pw1");
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            string proxy = "http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            Environment.SetEnvironmentVariable("http_proxy", proxy);
+            Environment.SetEnvironmentVariable("https_proxy", proxy);
+            Environment.SetEnvironmentVariable("PERL_LWP_ENV_PROXY", "1");
+            var pass = new Thread(Pass);
+            pass.Start();
+            bool ended = pass.Join(60000);
+            if (!ended)
+                foreach (Process perl in Process.GetProcessesByName("perl"))
+                    perl.Kill();
+            Assert.True(ended);
+            Assert.Equal("", Stored(1));
         }
     }
 }
