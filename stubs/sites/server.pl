@@ -85,10 +85,9 @@ sub serve {
     $body //= '';
     $type //= 'text/html';
     print "$req->{method} $url -> $status\n";
-    # Mono keeps a proxied plain-http connection open unless Proxy-Connection says close.
+    # Mono keeps a proxied connection (plain or tunnelled) open unless Proxy-Connection says close.
     print $sock "HTTP/1.1 $status X\r\nContent-Type: $type\r\nContent-Length: " . length($body)
-        . "\r\n" . ($headers // '') . ($url->scheme eq 'http' ? "Proxy-Connection: close\r\n" : '')
-        . "Connection: close\r\n\r\n$body";
+        . "\r\n" . ($headers // '') . "Proxy-Connection: close\r\nConnection: close\r\n\r\n$body";
     alarm 0;
 }
 
