@@ -1,8 +1,5 @@
 using System;
-using System.Linq;
-using System.Text;
 using System.Windows.Forms;
-using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Data;
 using System.Diagnostics;
@@ -37,24 +34,24 @@ namespace Network_report_Service_Manager
         /// <summary>
         /// Save to database
         /// </summary>
-        public void Save_date(string query)
+        public void Save_data(string query)
         {
             cmd.CommandText = query;
-            cmd.Connection = (System.Data.OleDb.OleDbConnection)con;
+            cmd.Connection = con;
             cmd.ExecuteNonQuery();
         }
         /// <param name="c_name">New Company Name</param>
         /// <param name="date">New Date</param>
         /// <param name="price">New Price</param>
-        /// <param name="uid">Username</param>
+        /// <param name="unid">Network account (user_network unid)</param>
         /// <returns>Perform Action</returns>
-        public string Exist_cname(string c_name, string date, double price, string uid)
+        public string Exist_cname(string c_name, string date, double price, string unid)
         {
-            string q_exec = "insert";
+            string action = "insert";
          
                 cmd.CommandText = "Select c_name,date,price,id from report where unid=?";
                 cmd.Parameters.Clear();
-                cmd.Parameters.AddWithValue("@unid", uid ?? "");
+                cmd.Parameters.AddWithValue("@unid", unid ?? "");
                 cmd.Connection = con;
                 my = cmd.ExecuteReader();
                 cmd.Parameters.Clear();
@@ -70,7 +67,7 @@ namespace Network_report_Service_Manager
                     {
                        
                         
-                        q_exec="update#"+my.GetInt32(3);
+                        action="update#"+my.GetInt32(3);
 
                       
 
@@ -78,7 +75,7 @@ namespace Network_report_Service_Manager
                     }
                     else
                     {
-                        q_exec = "insert";
+                        action = "insert";
                     }
 
                   
@@ -86,16 +83,16 @@ namespace Network_report_Service_Manager
                 }
                 else
                 {
-                    q_exec = "insert";
+                    action = "insert";
                 }
             }
             my.Close();
             
-            return q_exec;
+            return action;
         }
         public Boolean Match(string q,int nid)
         {
-            Boolean mat = false;
+            Boolean found = false;
             cmd.CommandText = q;
             cmd.Connection = con;
             my = cmd.ExecuteReader();
@@ -103,16 +100,16 @@ namespace Network_report_Service_Manager
             {
                 if (my.GetInt32(0) == nid)
                 {
-                    mat = true;
+                    found = true;
                     break;
                 }
             }
             my.Close();
-            return mat;
+            return found;
         }
         public string Getunid(string q, int nid)
         {
-            string id = "";
+            string unids = "";
             cmd.CommandText =q;
             cmd.Connection = con;
             my = cmd.ExecuteReader();
@@ -120,11 +117,11 @@ namespace Network_report_Service_Manager
             {
                 if (my.GetInt32(0) == nid)
                 {
-                    id = id + "#" +my.GetInt32(2);
+                    unids = unids + "#" +my.GetInt32(2);
                 }
             }
             my.Close();
-            return id;
+            return unids;
         }
         public bool Check_Update()
         {
@@ -137,7 +134,7 @@ namespace Network_report_Service_Manager
         public bool Validate_User(string q)
         {
             cmd.CommandText = q;
-            cmd.Connection = (System.Data.OleDb.OleDbConnection) con;
+            cmd.Connection = con;
             my = cmd.ExecuteReader();
             while (my.Read())
             {
@@ -150,12 +147,12 @@ namespace Network_report_Service_Manager
         public int get_time(string q)
         {
             cmd.CommandText = q;
-            cmd.Connection =(System.Data.OleDb.OleDbConnection) con;
+            cmd.Connection = con;
             my = cmd.ExecuteReader();
-            int id = my.Read() ? my.GetInt32(0) : 0;
+            int interval = my.Read() ? my.GetInt32(0) : 0;
            
                 my.Close();
-                return id;
+                return interval;
          
 
         }
@@ -201,7 +198,7 @@ namespace Network_report_Service_Manager
         public string Get_string_field(string q)
         {
 
-            string id = "";
+            string field = "";
 
             cmd.CommandText = q;
             cmd.Connection = con;
@@ -209,39 +206,39 @@ namespace Network_report_Service_Manager
             while (my.Read())
             {
 
-                id = my.GetString(0);
+                field = my.GetString(0);
             }
             my.Close();
-            return id;
+            return field;
 
 
         }
         public int Get_int_Field(string q)
         {
-            int id = 0;
+            int field = 0;
             cmd.CommandText = q;
             cmd.Connection = con;
             my = cmd.ExecuteReader();
             while (my.Read())
             {
 
-                id = my.GetInt32(0);
+                field = my.GetInt32(0);
             }
             my.Close();
-            return id;
+            return field;
         }
         public int count(string q)
         {
-            int rep = 0;
+            int rows = 0;
             cmd.CommandText = q;
             cmd.Connection = con;
             my = cmd.ExecuteReader();
             while (my.Read())
             {
-                rep = rep + 1;
+                rows = rows + 1;
             }
             my.Close();
-            return rep;
+            return rows;
         }
         public Boolean Check_Run(string Application_name)
         {
@@ -275,16 +272,16 @@ namespace Network_report_Service_Manager
         }
         public string get_Col(string q)
         {
-            string co = "";
+            string values = "";
             cmd.CommandText = q;
             cmd.Connection = con;
             my = cmd.ExecuteReader();
             while (my.Read())
             {
-                co = co + my[0];
+                values = values + my[0];
             }
             my.Close();
-            return co;
+            return values;
 
         }
         public void AddNewColumn(string table_name, string column_name, string data_type)
@@ -314,7 +311,7 @@ namespace Network_report_Service_Manager
                 }
                 if (!column_found)
                 {
-                    Save_date("ALTER TABLE " + table_name.Trim().ToString() + " ADD COLUMN " + column_name.Trim().ToString() + " " + data_type.Trim().ToString().ToUpper());
+                    Save_data("ALTER TABLE " + table_name.Trim() + " ADD COLUMN " + column_name.Trim() + " " + data_type.Trim().ToUpper());
                 }
              
                 
