@@ -18,7 +18,7 @@ namespace NetworlReportengine
             // every later pairing by one. The rate line is printed before the failure check. When
             // no codes are found, the script prints the empty rate line and then "Failed". The
             // database settings are set up here but never used.
-            string abc = @"#!/usr/bin/perl
+            string script = @"#!/usr/bin/perl
 use strict;
 use LWP::UserAgent;
 use HTTP::Cookies;
@@ -211,7 +211,7 @@ sub writeToFile
 ";
             // The returned text is not run here; the caller runs the script and reads its printed
             // output.
-            return abc;
+            return script;
         }
     }
 }

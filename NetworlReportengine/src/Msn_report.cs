@@ -1,5 +1,3 @@
-using System;
-
 namespace NetworlReportengine
 {
     public class Msn_report

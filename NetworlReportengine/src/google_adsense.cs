@@ -14,7 +14,7 @@ namespace NetworlReportengine
         /// </summary>
         public string Get_All_google_adsense()
         {
-            string abc = @"use strict;
+            string script = @"use strict;
 use LWP::UserAgent;
 use HTTP::Cookies;
 use DBI;
@@ -605,7 +605,7 @@ sub ParseAvailOptions{    		my ($formData,$resultFile)=@_;
 
             // The caller gets Perl source and must run it itself, with the "##"-joined arguments
             // described above.
-            return abc;
+            return script;
         }
     }
 }

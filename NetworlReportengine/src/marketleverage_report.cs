@@ -13,7 +13,7 @@ namespace NetworlReportengine
         /// </summary>
         public string Get_All_marketleverage()
         {
-            string str = (@"use strict;use WWW::Mechanize;use HTTP::Cookies;my $commandline ='';while (@ARGV) {  $commandline = ""$commandline""."" "".shift(@ARGV);}my @commargs;@commargs = split /\#\#/, $commandline;
+            string script = @"use strict;use WWW::Mechanize;use HTTP::Cookies;my $commandline ='';while (@ARGV) {  $commandline = ""$commandline""."" "".shift(@ARGV);}my @commargs;@commargs = split /\#\#/, $commandline;
 my $dir=$commargs[8];$dir =~ s/ //g;my $html=$commargs[7];$html =~ s/ //g;my $site = $commargs[0];$site =~ s/ //g;my $user  = $commargs[1];$user =~ s/ //g;my $pass = $commargs[2];$pass =~ s/ //g;my $unid = $commargs[3];my $u_name = $commargs[6];$u_name =~ s/^\s+//g;$u_name =~ s/\s+$//g;my $sess = $commargs[7];my $dateFormat_cmd = $commargs[8];$dateFormat_cmd =~ s/ //g;my $startDt=$commargs[9];$startDt =~ s/ //g;my $endDt=$commargs[10];$endDt =~ s/ //g;my $date_t;my @subIDStatsInfo;my $index_main=0;my $outStr;my ($second, $minute, $hour, $dayOfMonth, $month, $yearOffset, $dayOfWeek, $dayOfYear, $daylightSavings) = localtime();my $year = 1900 + $yearOffset;$month=$month+1;my $theTime = ""$year-$month-$dayOfMonth $hour:$minute:$second"";my $endDt=$dayOfMonth.'/'.$month.'/'.$year;my $tmpendDt1=$endDt;$tmpendDt1=dateNegate($tmpendDt1,2);my $startDt=$tmpendDt1;my $endDtTemp=$endDt;my $dir = '';my $html=$dir."""";my $headerFname=$html.$unid.""marketLeverage_reort_today_c_lw.txt"";my $resultFname=$html.$unid.""marketLeverage_reort_today_lw.html"";my $cookFile=$html.$unid.""cook_MarketLeverage_reort_today_lw.txt"";my $err_log = $html.$unid.""marketleverage_repTodayErrorLog_lw.txt"";my $err_log1 = $html.$unid.""M_today_autoErrorLog.txt"";my $logFile=$html.$unid.""today_autoLog.txt"";my $agent = WWW::Mechanize->new();$agent->agent(""Mozilla/4.0 (compatible; MSIE 5.01; Windows NT 5.0) "");$agent->timeout(60);$agent->cookie_jar(HTTP::Cookies->new(file => ""$cookFile"",
                                      autosave => 1));my $url=$site;my $content ="""";my $errMessageString;my $emailString="""";my $emailStringFlag=0;my $emailStringMaxFlag=0;my $global_webCurr_Bid="""";my $outEmailString="""";my $count=1;my $flag=0;my $flag1=0;my $currFlag=0;my $range=20;my $flag2=0;my $logOutBufferFile;my ($htmlPage,$htmlPageBuffer);my %clickHash;
 my ($second, $minute, $hour, $dayOfMonth, $month, $yearOffset, $dayOfWeek, $dayOfYear, $daylightSavings) = localtime();my $year = 1900 + $yearOffset;$month=$month+1;my $theTime = ""$year-$month-$dayOfMonth $hour:$minute:$second"";my $url='http://marketleverage.com/';my $site=$url;my $response = $agent->get($url);
@@ -990,9 +990,9 @@ sub logout
 	   return;
 	}
 }
-");
+";
             // The caller receives the script source only; nothing here runs it.
-            return str;
+            return script;
         }
         /// <summary>
         /// Returns the script that fetches the current month, from the 1st up to today. Apart from
@@ -1006,7 +1006,7 @@ sub logout
             // month, the start and end dates are the same day and exactly one day is fetched. Work
             // and log file names carry "monthly" in place of "today". This lets the two scripts
             // run with the same unique id without sharing cookie or result files.
-            string str = @"use strict;use WWW::Mechanize;use HTTP::Cookies;my $commandline ='';while (@ARGV) {  $commandline = ""$commandline""."" "".shift(@ARGV);}my @commargs;@commargs = split /\#\#/, $commandline;
+            string script = @"use strict;use WWW::Mechanize;use HTTP::Cookies;my $commandline ='';while (@ARGV) {  $commandline = ""$commandline""."" "".shift(@ARGV);}my @commargs;@commargs = split /\#\#/, $commandline;
 my $dir=$commargs[8];$dir =~ s/ //g;my $html=$commargs[7];$html =~ s/ //g;my $site = $commargs[0];$site =~ s/ //g;my $user  = $commargs[1];$user =~ s/ //g;my $pass = $commargs[2];$pass =~ s/ //g;my $unid = $commargs[3];my $u_name = $commargs[6];$u_name =~ s/^\s+//g;$u_name =~ s/\s+$//g;my $sess = $commargs[7];my $dateFormat_cmd = $commargs[8];$dateFormat_cmd =~ s/ //g;my $startDt=$commargs[9];$startDt =~ s/ //g;my $endDt=$commargs[10];$endDt =~ s/ //g;my $date_t;my @subIDStatsInfo;my $index_main=0;my $outStr;my %clickHash;my ($second, $minute, $hour, $dayOfMonth, $month, $yearOffset, $dayOfWeek, $dayOfYear, $daylightSavings) = localtime();my $year = 1900 + $yearOffset;$month=$month+1;my $theTime = ""$year-$month-$dayOfMonth $hour:$minute:$second"";my $endDt=$dayOfMonth.'/'.$month.'/'.$year;my $startDt='1/'.$month.'/'.$year;my $endDtTemp=$endDt;my $dir = '';my $html=$dir."""";my $headerFname=$html.$unid.""marketLeverage_reort_monthly_c_lw.txt"";my $resultFname=$html.$unid.""marketLeverage_reort_monthly_lw.html"";my $cookFile=$html.$unid.""cook_MarketLeverage_reort_monthly_lw.txt"";my $err_log = $html.$unid.""marketleverage_repmonthlyErrorLog_lw.txt"";my $err_log1 = $html.$unid.""M_monthly_autoErrorLog.txt"";my $logFile=$html.$unid.""monthly_autoLog.txt"";my $agent = WWW::Mechanize->new();$agent->agent(""Mozilla/4.0 (compatible; MSIE 5.01; Windows NT 5.0) "");$agent->timeout(60);$agent->cookie_jar(HTTP::Cookies->new(file => ""$cookFile"",
                                      autosave => 1));my $url=$site;my $content ="""";my $errMessageString;my $emailString="""";my $emailStringFlag=0;my $emailStringMaxFlag=0;my $global_webCurr_Bid="""";my $outEmailString="""";my $count=1;my $flag=0;my $flag1=0;my $currFlag=0;my $range=20;my $flag2=0;my $logOutBufferFile;my ($htmlPage,$htmlPageBuffer);my ($second, $minute, $hour, $dayOfMonth, $month, $yearOffset, $dayOfWeek, $dayOfYear, $daylightSavings) = localtime();my $year = 1900 + $yearOffset;$month=$month+1;my $theTime = ""$year-$month-$dayOfMonth $hour:$minute:$second"";my $url='http://marketleverage.com/';my $site=$url;my $response = $agent->get($url);
 if ($response->is_success)
@@ -1981,7 +1981,7 @@ sub logout
 }
 ";
             // As above, the Perl text is returned unchanged for the caller to write out and run.
-            return str;
+            return script;
         }
     }
 }

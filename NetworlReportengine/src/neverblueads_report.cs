@@ -14,7 +14,7 @@ namespace NetworlReportengine
         /// </summary>
         public string Get_all_neverblueeads()
         {
-            string rt = @"use strict;
+            string script = @"use strict;
 use WWW::Mechanize;
 use HTTP::Cookies;
 my $commandline ='';
@@ -1099,7 +1099,7 @@ sub logout
 
 }";
             // The script is returned as text, and running it is left to the caller.
-            return rt;
+            return script;
         }
 
         #endregion
@@ -1120,7 +1120,7 @@ sub logout
             // can therefore run for the same unid without sharing or deleting each other's cookie
             // file. On the first of the month, the start and end dates are equal, dateDiff returns
             // 0, and exactly one day is fetched.
-            string rt = @"use strict;
+            string script = @"use strict;
 use WWW::Mechanize;
 use HTTP::Cookies;
 my $commandline ='';
@@ -2200,7 +2200,7 @@ sub logout
 
 }";
             // The month-to-date script is returned unchanged, as a single string.
-            return rt;
+            return script;
         }
 
         #endregion
