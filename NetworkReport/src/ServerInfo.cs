@@ -105,7 +105,7 @@ namespace NetworkReport
 
         private void CmdLoadAccount_Click(object sender, EventArgs e)
         {
-            string[] account = p.Current_Name_pass_Emai("Select * from user_account").Split('|');
+            string[] account = p.Current_Name_pass_Email("Select * from user_account").Split('|');
             TxtNewName.Text = account[0];
             TxtNewPass.Text = account[1];
             TxtNewEmail.Text = account[2];

@@ -44,7 +44,9 @@ namespace NetworkReport
             con1.ConnectionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=|DataDirectory|\Network.mdb;Jet OLEDB:Database Password=DB_PASSWORD_PLACEHOLDER;Persist Security info=True";
             con.Open();
         }
-        [System.ComponentModel.Description("Save data to the database network")]
+        /// <summary>
+        /// Save data to the database network
+        /// </summary>
         public void save_data(string q)
         {
             cmd.CommandText = q;
@@ -58,9 +60,9 @@ namespace NetworkReport
             cmd.CommandText = q;
             cmd.Connection = con;
             my = cmd.ExecuteReader();
-            int com_creator = my.Read() ? my.GetInt32(0) : 0;
+            int interval = my.Read() ? my.GetInt32(0) : 0;
             my.Close();
-            return com_creator;
+            return interval;
         }
 
         public string generate_network(string query)
@@ -146,9 +148,7 @@ namespace NetworkReport
 
         public void ToCsV(DataGridView dGV, string filename)
         {
-            decimal sum = 0;
-            string hed = "";
-            string a = "";
+            string header = "";
             // Export titles:
 
 
@@ -158,10 +158,10 @@ namespace NetworkReport
                 for (int j = 0; j < dGV.Columns.Count; j++)
                 {
                     if (j != 2)
-                        hed = hed.ToString() + Convert.ToString(dGV.Columns[j].HeaderText) + ", ";
+                        header = header + dGV.Columns[j].HeaderText + ", ";
                 }
 
-                sw.WriteLine(hed);
+                sw.WriteLine(header);
                 for (int i = 0; i < dGV.RowCount; i++)
                 {
                     string stLine = "";
@@ -170,12 +170,11 @@ namespace NetworkReport
                         if (j != 2)
                         {
                             if (j == 1)
-                                stLine = stLine.ToString() + Convert.ToString(Math.Round(Convert.ToDecimal(dGV.Rows[i].Cells[1].Value), 2)) + ", ";
+                                stLine = stLine + Convert.ToString(Math.Round(Convert.ToDecimal(dGV.Rows[i].Cells[1].Value), 2)) + ", ";
                             else
-                                stLine = stLine.ToString() + Convert.ToString(dGV.Rows[i].Cells[j].Value) + ", ";
+                                stLine = stLine + Convert.ToString(dGV.Rows[i].Cells[j].Value) + ", ";
                         }
                     }
-                    sum = sum + Math.Round(Convert.ToDecimal(dGV.Rows[i].Cells[1].Value), 2);
                     sw.WriteLine(stLine);
 
                 }
@@ -186,9 +185,8 @@ namespace NetworkReport
         public Boolean Check_Run(string Application_name)
         {
             Boolean check = false;
-            Process[] pA = Process.GetProcesses();
-            string name = "";
-            foreach (Process p in pA)
+            Process[] processes = Process.GetProcesses();
+            foreach (Process p in processes)
             { if (p.ProcessName == Application_name)
                 {
                     check = true;
@@ -209,9 +207,8 @@ namespace NetworkReport
 
         public void Kill_Process(string Application_name)
         {
-            Process[] pA = Process.GetProcesses();
-            string name = "";
-            foreach (Process p in pA)
+            Process[] processes = Process.GetProcesses();
+            foreach (Process p in processes)
             { if (p.ProcessName == Application_name)
                 {
                     p.Kill();
@@ -231,46 +228,46 @@ namespace NetworkReport
             cmd.Connection = con;
             cmd.ExecuteNonQuery();
              my = cmd.ExecuteReader();
-            string temp = "";
-            string temp1 = "";
-            string temp2 = "";
-            string temp3 = "";
-            string temp4 = "";
-            string temp5 = "";
-            string temp6 = "";
-            string Result = "";
-            string Result1 = "";
+            string networkname = "";
+            string networknames = "";
+            string users = "";
+            string user = "";
+            string passwords = "";
+            string pass = "";
+            string nid = "";
+            string result = "";
+            string nids = "";
 
             while (my.Read())
             {
-                temp = my["networkname"].ToString();
-                if (temp1 == "")
-                    temp1 = temp;
+                networkname = my["networkname"].ToString();
+                if (networknames == "")
+                    networknames = networkname;
                 else
-                    temp1 = temp1 + "," + temp;
+                    networknames = networknames + "," + networkname;
 
-                temp3 = my["n_user"].ToString();
-                if (temp2== "")
-                    temp2 = temp3;
+                user = my["n_user"].ToString();
+                if (users== "")
+                    users = user;
                 else
-                    temp2 = temp2 + "," + temp3;
+                    users = users + "," + user;
 
-                temp5 = my["n_pass"].ToString();
-                if (temp4 == "")
-                    temp4 = temp5;
+                pass = my["n_pass"].ToString();
+                if (passwords == "")
+                    passwords = pass;
                 else
-                    temp4 = temp4 + "," + temp5;
-                temp6=my["nid"].ToString();
-                if (Result1 == "")
-                    Result1 = temp6;
+                    passwords = passwords + "," + pass;
+                nid=my["nid"].ToString();
+                if (nids == "")
+                    nids = nid;
                 else
-                    Result1 = Result1 + "," + temp6;
+                    nids = nids + "," + nid;
 
             }
 
             my.Close();
-            Result = temp1 + "|" + temp2 + "|" + temp4+"|"+Result1;
-            return Result;
+            result = networknames + "|" + users + "|" + passwords+"|"+nids;
+            return result;
         }
 
         public string Checked_network(string query)
@@ -279,42 +276,42 @@ namespace NetworkReport
             cmd.Connection = con;
             cmd.ExecuteNonQuery();
             my = cmd.ExecuteReader();
-            string thedata = "";
-            string temp = "";
-            string temp1 = "";
-            string temp2 = "";
-            string temp3 = "";
-            string[] Result1 = { "" };
-            string result2 = "";
+            string account = "";
+            string user = "";
+            string users = "";
+            string pass = "";
+            string passwords = "";
+            string[] fields = { "" };
+            string result = "";
             int uid, nid;
 
             while (my.Read())
             {
                 uid = Convert.ToInt32(my["uid"]);
                 nid = Convert.ToInt32(my["nid"]);
-                thedata = available_network("SELECT user_network.nid,user_network.n_user,user_network.n_pass FROM user_network INNER JOIN network ON user_network.nid = network.nid where user_network.uid=" + uid + " and user_network.nid=" + nid + "");
-                if (thedata != "|")
+                account = available_network("SELECT user_network.nid,user_network.n_user,user_network.n_pass FROM user_network INNER JOIN network ON user_network.nid = network.nid where user_network.uid=" + uid + " and user_network.nid=" + nid + "");
+                if (account != "|")
                 {
-                    Result1 = thedata.Split('|');
-                    temp = Result1[0];
-                    if (temp1 == "")
-                        temp1 = temp;
+                    fields = account.Split('|');
+                    user = fields[0];
+                    if (users == "")
+                        users = user;
                     else
-                        temp1 = temp1 + "," + temp;
+                        users = users + "," + user;
 
 
-                    temp2 = Result1[1];
-                    if (temp3 == "")
-                        temp3 = temp2;
+                    pass = fields[1];
+                    if (passwords == "")
+                        passwords = pass;
                     else
-                        temp3 = temp3 + "," + temp2;
+                        passwords = passwords + "," + pass;
                 }
 
 
             }
-            result2 = temp1 + "|" + temp3;
+            result = users + "|" + passwords;
             my.Close();
-            return result2;
+            return result;
 
         }
         public string available_network(string query) 
@@ -327,38 +324,38 @@ namespace NetworkReport
         cmd1.Connection = con1;
         cmd1.ExecuteNonQuery();
         my1 = cmd1.ExecuteReader();
-        string temp = "";
-        string temp1 = "";
-        string temp2 = "";
-        string temp3 = "";
-        string Result = "";
+        string user = "";
+        string pass = "";
+        string users = "";
+        string passwords = "";
+        string result = "";
 
         while (my1.Read())
         {
-            temp = my1["n_user"].ToString();
-            if(temp!="")
+            user = my1["n_user"].ToString();
+            if(user!="")
                 {
-                    if (temp2 == "")
-                temp2 = temp;
+                    if (users == "")
+                users = user;
             else
-                temp2 = temp2 + "," + temp;
+                users = users + "," + user;
                 }
             
-            temp1 = my1["n_pass"].ToString();
-            if(temp1!="")
+            pass = my1["n_pass"].ToString();
+            if(pass!="")
                 {
-                    if (temp3 == "")
-                temp3 = temp1;
+                    if (passwords == "")
+                passwords = pass;
             else
-                temp3 = temp3 + "," + temp1;
+                passwords = passwords + "," + pass;
                 }
            
           
         }
 
-        Result = temp2 + "|" + temp3;
+        result = users + "|" + passwords;
         my1.Close();
-        return Result;
+        return result;
     }
 
 
@@ -368,24 +365,24 @@ namespace NetworkReport
             cmd.Connection = con;
             cmd.ExecuteNonQuery();
             my = cmd.ExecuteReader();
-            string temp = "";
-            string temp1 = "";
-            string temp2 = "";
-            string Result = "";
+            string user = "";
+            string pass = "";
+            string nid = "";
+            string result = "";
 
             while (my.Read())
             {
-                temp = my["n_user"].ToString();
+                user = my["n_user"].ToString();
 
-                temp1 = my["n_pass"].ToString();
+                pass = my["n_pass"].ToString();
 
-                temp2 = my["nid"].ToString();
+                nid = my["nid"].ToString();
 
             }
 
-            Result = temp + "|" + temp1 + "|"+temp2;
+            result = user + "|" + pass + "|"+nid;
             my.Close();
-            return Result;
+            return result;
         }
 
         public string Display_User(string query)
@@ -598,14 +595,14 @@ namespace NetworkReport
             cmd.Connection = con;
             cmd.ExecuteNonQuery();
             my = cmd.ExecuteReader();
-            string temp = "";
+            string nid = "";
             Boolean result=false;
             while (my.Read())
             {
-                temp= my["nid"].ToString();
+                nid= my["nid"].ToString();
             }
             my.Close();
-            if(temp!="")
+            if(nid!="")
             {
                 result=true;
             
@@ -654,33 +651,33 @@ namespace NetworkReport
         }
 
 
-        public string Current_Name_pass_Emai(string query)
+        public string Current_Name_pass_Email(string query)
         {
             cmd.CommandText = query;
             cmd.Connection = con;
             cmd.ExecuteNonQuery();
             my = cmd.ExecuteReader();
-            string Name_temp = "";
-            string pass_temp = "";
-            string temp1 = "";
-            string email_temp = "";
-            string Result = "";
+            string userName = "";
+            string name = "";
+            string password = "";
+            string email = "";
+            string result = "";
 
             while (my.Read())
             {
-                Name_temp = my["UserName"].ToString();
+                userName = my["UserName"].ToString();
 
-                pass_temp = my["Name"].ToString();
+                name = my["Name"].ToString();
 
-                temp1 = my["Password"].ToString();
+                password = my["Password"].ToString();
 
-                email_temp = my["Email"].ToString();
+                email = my["Email"].ToString();
 
             }
 
             my.Close();
-            Result = pass_temp + "|" + temp1 + "|" + email_temp+"|"+Name_temp;
-            return Result;
+            result = name + "|" + password + "|" + email+"|"+userName;
+            return result;
         }
 
 
@@ -694,7 +691,7 @@ namespace NetworkReport
         }
 
         private delegate void SetControlValueCallback(Control oControl, string propName, object propValue);
-#region chek for update
+#region check for update
 
         public void SetControlPropertyValue(Control oControl, string propName, object propValue)
         {
@@ -721,9 +718,9 @@ namespace NetworkReport
         public string check_update()
         {
           
-            string url2 = "http://reports.example/desktop_scripts/update_status.php";
-            string result2 = FetchHTML(url2);
-            return result2;
+            string url = "http://reports.example/desktop_scripts/update_status.php";
+            string result = FetchHTML(url);
+            return result;
         }
 
      
@@ -836,19 +833,19 @@ namespace NetworkReport
             DataTable schema;
             schema = con.GetOleDbSchemaTable(OleDbSchemaGuid.Columns,restrictions);
             string name="";
-            Boolean exit_col=false;
+            Boolean column_found=false;
             foreach (DataRow row in schema.Rows)
             {
                  name=row["COLUMN_NAME"].ToString();
                  if(name==column_name)
                  {
-                     exit_col=true;
+                     column_found=true;
                  }
              
             }
-            if(exit_col==false)
+            if(column_found==false)
             {
-            save_data("ALTER TABLE " + table_name.Trim().ToString() + " ADD COLUMN " + column_name.Trim().ToString() + " " + data_type.Trim().ToString().ToUpper());
+            save_data("ALTER TABLE " + table_name.Trim() + " ADD COLUMN " + column_name.Trim() + " " + data_type.Trim().ToUpper());
             }
         }
 
@@ -858,7 +855,7 @@ namespace NetworkReport
          
              StreamWriter sw = new StreamWriter(path);
             
-             sw.WriteLine(file.ToString());
+             sw.WriteLine(file);
              MessageBox.Show(file);
              sw.Close();
     }
