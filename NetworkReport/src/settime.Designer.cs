@@ -16,7 +16,7 @@ namespace NetworkReport
         private void InitializeComponent()
         {
             this.label1 = new System.Windows.Forms.Label();
-            this.TxtInerval = new System.Windows.Forms.TextBox();
+            this.TxtInterval = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
             this.CmdSettime = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
@@ -31,12 +31,12 @@ namespace NetworkReport
             this.label1.TabIndex = 0;
             this.label1.Text = "Interval";
             // 
-            // TxtInerval
+            // TxtInterval
             // 
-            this.TxtInerval.Location = new System.Drawing.Point(85, 15);
-            this.TxtInerval.Name = "TxtInerval";
-            this.TxtInerval.Size = new System.Drawing.Size(100, 20);
-            this.TxtInerval.TabIndex = 1;
+            this.TxtInterval.Location = new System.Drawing.Point(85, 15);
+            this.TxtInterval.Name = "TxtInterval";
+            this.TxtInterval.Size = new System.Drawing.Size(100, 20);
+            this.TxtInterval.TabIndex = 1;
             // 
             // label2
             // 
@@ -77,7 +77,7 @@ namespace NetworkReport
             this.Controls.Add(this.label3);
             this.Controls.Add(this.CmdSettime);
             this.Controls.Add(this.label2);
-            this.Controls.Add(this.TxtInerval);
+            this.Controls.Add(this.TxtInterval);
             this.Controls.Add(this.label1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
@@ -93,7 +93,7 @@ namespace NetworkReport
         }
 
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TextBox TxtInerval;
+        private System.Windows.Forms.TextBox TxtInterval;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Button CmdSettime;
         private System.Windows.Forms.Label label3;

@@ -15,8 +15,8 @@ namespace NetworkReport
 
         private void settime_Load(object sender, EventArgs e)
         {
-            int inerval = p.get_time("Select [interval] from timer")/60000;
-            TxtInerval.Text = inerval.ToString();
+            int interval = p.get_time("Select [interval] from timer")/60000;
+            TxtInterval.Text = interval.ToString();
         }
         private void Create_File(string file)
         {
@@ -34,7 +34,7 @@ namespace NetworkReport
             FileStream fst = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read);
             StreamReader srt = new StreamReader(fst);
             String line = srt.ReadToEnd();
-            TxtInerval.Text = line;
+            TxtInterval.Text = line;
             srt.Close();
             fst.Close();
             return line;
@@ -44,7 +44,7 @@ namespace NetworkReport
         {
 
             int minutes;
-            if (!int.TryParse(TxtInerval.Text, out minutes) || minutes > int.MaxValue / 60000)
+            if (!int.TryParse(TxtInterval.Text, out minutes) || minutes > int.MaxValue / 60000)
             {
                 label3.Visible = true;
                 label3.Text = "Enter the interval in whole minutes.";
@@ -52,8 +52,8 @@ namespace NetworkReport
             }
             int time = minutes * 60000;
             p.save_data("Update Timer SET [interval]=" + time + " Where ID=1");
-            int inerval = p.get_time("Select [interval] from timer")/60000;
-            TxtInerval.Text = inerval.ToString();
+            int interval = p.get_time("Select [interval] from timer")/60000;
+            TxtInterval.Text = interval.ToString();
             label3.Visible = true;
             label3.Text = "Interval updated successfully!!";
 

@@ -1,23 +1,20 @@
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
-using System.Net;
 
 
 namespace NetworkReport
 {
     public partial class update : Form
     {
-        int i = 0;
         Program p = new Program();
-        WebClient client = new WebClient();
         string ver = "";
-        string path = "";
-        public update(string version,string p)
+        string files = "";
+        public update(string version,string files)
         {
           
             ver = version;
-            path = p;
+            this.files = files;
             InitializeComponent();
         }
 
@@ -47,7 +44,7 @@ namespace NetworkReport
 
             try
             {
-                string root = System.IO.Path.GetPathRoot(Environment.SystemDirectory).ToString();
+                string root = System.IO.Path.GetPathRoot(Environment.SystemDirectory);
                 Process CommandLine = new Process();
 
                 CommandLine.StartInfo.WorkingDirectory = root + "StatsRobot\\";

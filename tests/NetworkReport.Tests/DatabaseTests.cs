@@ -13,13 +13,13 @@ namespace NetworkReport.Tests
         {
             using (var form = new settime())
             {
-                ((TextBox)Field(form, "TxtInerval")).Text = "15";
+                ((TextBox)Field(form, "TxtInterval")).Text = "15";
                 Call(form, "CmdSettime_Click", form, EventArgs.Empty);
                 Assert.Equal(900000L, Sql("select [interval] from timer where ID=1"));
-                Assert.Equal("15", ((TextBox)Field(form, "TxtInerval")).Text);
+                Assert.Equal("15", ((TextBox)Field(form, "TxtInterval")).Text);
                 foreach (string bad in new[] { "abc", "40000" })
                 {
-                    ((TextBox)Field(form, "TxtInerval")).Text = bad;
+                    ((TextBox)Field(form, "TxtInterval")).Text = bad;
                     Call(form, "CmdSettime_Click", form, EventArgs.Empty);
                     Assert.Equal(900000L, Sql("select [interval] from timer where ID=1"));
                 }
@@ -28,7 +28,7 @@ namespace NetworkReport.Tests
             using (var form = new settime())
             {
                 Call(form, "settime_Load", form, EventArgs.Empty);
-                Assert.Equal("0", ((TextBox)Field(form, "TxtInerval")).Text);
+                Assert.Equal("0", ((TextBox)Field(form, "TxtInterval")).Text);
             }
         }
 
